@@ -5,11 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using DotNetNuke.Security.Roles;
-using DotNetNuke.Security.Permissions;
-using DotNetNuke.Services.FileSystem;
-using DotNetNuke.Services.Exceptions;
-using DotNetNuke.Entities.Users;
 
 using LanraVex.Modules.LanraVexGallery.Utilities;
 
@@ -167,7 +162,7 @@ namespace LanraVex.Modules.LanraVexGallery
 
         protected void ddlGalleryTemplateSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadTemplateSettingsParent(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + (isGravityPortfolio ? Constants.Portfolio_Path_Suffix : Constants.GG_Path_Suffix) + '/' + ddlThemeSelect.SelectedValue + (isGravityPortfolio ? Constants.Portfolio_Theme_Gallery_Path : Constants.GG_Theme_Gallery_Path) + ddlGalleryTemplateSelect.SelectedValue));
+            ConditionallyShowGalleryTemplateTokens(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + (isGravityPortfolio ? Constants.Portfolio_Path_Suffix : Constants.GG_Path_Suffix) + '/' + ddlThemeSelect.SelectedValue + (isGravityPortfolio ? Constants.Portfolio_Theme_Gallery_Path : Constants.GG_Theme_Gallery_Path) + ddlGalleryTemplateSelect.SelectedValue));
         }
 
         protected void ddlItemsTemplateSelect_SelectedIndexChanged(object sender, EventArgs e)
@@ -177,12 +172,12 @@ namespace LanraVex.Modules.LanraVexGallery
             if (isGravityWidget)
             {
                 ShowTemplateTokenSections(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGW_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
-                LoadTemplateSettingsParent(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGW_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
+                ConditionallyShowGalleryTemplateTokens(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGW_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
             }
             else if (isGravityTagCloud)
             {
                 ShowTemplateTokenSections(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGTC_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
-                LoadTemplateSettingsParent(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGTC_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
+                ConditionallyShowGalleryTemplateTokens(System.Web.Hosting.HostingEnvironment.MapPath(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty) + Constants.GGTC_Path_Suffix + '/' + ddlThemeSelect.SelectedValue + Constants.GG_Theme_Item_Path + ddlItemsTemplateSelect.SelectedValue));
             }
             else
             {
@@ -211,7 +206,7 @@ namespace LanraVex.Modules.LanraVexGallery
                 isGravityTagCloud = true;
             }
 
-            this.GallerySettings(!isGravityPortfolio);
+            this.SetGeneralSettingsData(!isGravityPortfolio);
             // Rebinds the template lists for the current theme so they match the widget type just
             // chosen.
             BindTemplateSelectors(ControlPath.Replace(Constants.Base_Path_Folder, string.Empty), ddlThemeSelect.SelectedItem.Value, ddlThemeSelect.SelectedItem.Text);

@@ -3,9 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DotNetNuke;
 using DotNetNuke.Entities.Modules;
-using DotNetNuke.Common.Utilities;
 using DotNetNuke.UI.UserControls;
 using LanraVex.Modules.LanraVexGallery;
 using System.Data;
@@ -747,6 +745,24 @@ namespace LanraVex.Modules.LanraVexGallery
         /// </summary>
         private static Func<ListItem, bool> listItemSelectedPredicate;
         private static Func<MethodInfo, bool> methodFilter;
+
+        /// <summary>
+        /// The display kind, set by the screen that opens this control: the portfolio, a widget
+        /// or a tag cloud; grid templates when none is set.
+        /// </summary>
+        public bool isGravityPortfolio { get; set; }
+        public bool isGravityWidget { get; set; }
+        public bool isGravityTagCloud { get; set; }
+
+        /// <summary>
+        /// When set, the next load rebuilds the lists and settings as on a first load.
+        /// </summary>
+        public bool loadcontrol { get; set; }
+
+        /// <summary>
+        /// The number of pages of the category or gallery list loaded last.
+        /// </summary>
+        protected int TotalPages { get; set; }
 
         #endregion
     }

@@ -9,13 +9,10 @@ using System.Data;
 
 using DotNetNuke.Entities.Users;
 
-using DotNetNuke.Common;
-using DotNetNuke.Services.Exceptions;
 using DotNetNuke.Entities.Modules;
 using System.IO;
 using DotNetNuke.Services.Localization;
 
-using DotNetNuke.Security.Permissions;
 
 namespace LanraVex.Modules.LanraVexGallery
 {

@@ -5,21 +5,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using DotNetNuke;
 using DotNetNuke.Entities.Modules;
-using DotNetNuke.Entities.Portals;
-using DotNetNuke.Entities.Users;
-using DotNetNuke.Security;
-using DotNetNuke.Security.Roles;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Web.Configuration;
 using System.Web.UI.HtmlControls;
-using DotNetNuke.Entities.Modules.Definitions;
-using DotNetNuke.Framework;
-using DotNetNuke.Services.Exceptions;
-using DotNetNuke.Services.FileSystem;
 using DotNetNuke.Services.Localization;
 
 namespace LanraVex.Modules.LanraVexGallery

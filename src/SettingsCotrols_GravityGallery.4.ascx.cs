@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Web.UI.WebControls;
 using System.Web.UI;
-using DotNetNuke;
-using DotNetNuke.Services.FileSystem;
-using DotNetNuke.Common.Utilities;
-using DotNetNuke.Entities.Users;
-using DotNetNuke.Data;
 using Newtonsoft.Json;
 
 namespace LanraVex.Modules.LanraVexGallery
@@ -17,6 +12,22 @@ namespace LanraVex.Modules.LanraVexGallery
     /// </summary>
     public partial class SettingsCotrols_GravityGallery : DotNetNuke.Entities.Modules.PortalModuleBase
     {
+
+        /// <summary>
+        /// Shows the general rows of the display kind: the pagination type for grid templates,
+        /// the portfolio pagination, options and overlay for the portfolio, and the tag options
+        /// for the tag cloud.
+        /// </summary>
+        /// <param name="isGridTemplate">true for grid templates, false for the portfolio.</param>
+        private void SetGeneralSettingsData(bool isGridTemplate)
+        {
+            trGravityPaginationOptions.Visible = isGridTemplate;
+            trPortfolioPaginationOptions.Visible = !isGridTemplate;
+            trPortfolioOptions.Visible = !isGridTemplate;
+            trPortfolioOverlaySelect.Visible = trPortfolioOverlaySelect.Visible && !isGridTemplate;
+            divTagWidgetOptions.Visible = isGravityTagCloud;
+            trListOfGravityModules.Visible = isGravityWidget || isGravityTagCloud;
+        }
 
         /// <summary>
         /// Enables and disables setting fields

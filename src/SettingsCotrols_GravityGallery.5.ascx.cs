@@ -10,12 +10,8 @@ namespace LanraVex.Modules.LanraVexGallery
     using System.Xml;
 
     using DotNetNuke.Entities.Modules;
-    using DotNetNuke.Services.Localization;
-    using DotNetNuke.UI.Skins.Controls;
     using System.Linq;
-    using DotNetNuke.Entities.Users;
 
-    using DotNetNuke.Common;
 
     /// <summary>
     /// The settings cotrols_ gravity gallery.
@@ -97,9 +93,9 @@ namespace LanraVex.Modules.LanraVexGallery
         {
             int iportalSharing = this.PortalId;
 
-            // "True" keeps the current portal; any other value must parse as an integer portal id,
+            // "0" keeps the current portal; any other value must parse as an integer portal id,
             // or Convert.ToInt32 throws.
-            if (this.ddlPortalSharing.SelectedValue != "True")
+            if (this.ddlPortalSharing.SelectedValue != "0")
             {
                 iportalSharing = Convert.ToInt32(this.ddlPortalSharing.SelectedValue);
             }

@@ -6,26 +6,13 @@ using System.Data;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DotNetNuke.Common;
-using DotNetNuke.Common.Lists;
-using DotNetNuke.Entities;
-using DotNetNuke.Entities.Modules;
 using DotNetNuke.Entities.Portals;
 using DotNetNuke.Entities.Tabs;
 using DotNetNuke.Security;
-using DotNetNuke.Services.Exceptions;
-using DotNetNuke.Services.FileSystem;
-using DotNetNuke.Services.Localization;
-using DotNetNuke.Services.Mail;
 using Globals = DotNetNuke.Common.Globals;
-using DotNetNuke.Security.Roles;
-using DotNetNuke.Services.Tokens;
 using LanraVex.Modules.LanraVexGallery.FrameworkHelpers;
 using System.IO;
-using DotNetNuke.Entities.Controllers;
 using Localization = DotNetNuke.Services.Localization.Localization;
-using DotNetNuke.Services.Log.EventLog;
-using DotNetNuke.Entities.Users;
 using System.Text;
 using System.Web.Security;
 using Newtonsoft.Json;
@@ -321,25 +308,25 @@ namespace LanraVex.Modules.LanraVexGallery
                             // By default, role -1 and the portal's Registered role get all five
                             // permissions. Every other role is left unchecked.
                             var roleId = 0;
-                            var roleIdObj = (HiddenField)row.FindControl("hfRoleId");
+                            var roleIdObj = (HiddenField)row.FindControl("hfRoleID");
                             if (roleIdObj != null)
                             {
                                 if (int.TryParse(roleIdObj.Value, out roleId) && roleId == -1)
                                 {
-                                    ((CheckBox)row.FindControl("rbpView")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpViewItemDetails")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpEdit")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpRate")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpPostComments")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbView")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageLike")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageComment")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageRate")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbUploadComment")).Checked = true;
                                 }
 
                                 else if (roleIdObj.Value == PortalSettings.RegisteredRoleId.ToString())
                                 {
-                                    ((CheckBox)row.FindControl("rbpView")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpViewItemDetails")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpEdit")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpRate")).Checked = true;
-                                    ((CheckBox)row.FindControl("rbpPostComments")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbView")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageLike")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageComment")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbImageRate")).Checked = true;
+                                    ((CheckBox)row.FindControl("cbUploadComment")).Checked = true;
                                 }
                             }
                         }
@@ -476,9 +463,8 @@ namespace LanraVex.Modules.LanraVexGallery
         /// </summary>
         protected override void OnPreRender(EventArgs e)
         {
-            // The script paths use the folder part of ControlPath, everything before the control's
-            // file name.
-            var path = this.ControlPath.Remove(this.ControlPath.IndexOf("SettingsCotrols_GravityGallery2.ascx"));
+            // The script paths start at ControlPath, the control's folder.
+            var path = this.ControlPath;
             var rm = new ResourceManager(this.Page);
             rm.RegisterJqueryScript("jqwidgets_jqxcore", path + "scripts/jqx/jqxcore.js");
             rm.RegisterScript(path + "scripts/jquery.filetree.js");

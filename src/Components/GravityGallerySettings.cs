@@ -1,0 +1,180 @@
+namespace LanraVex.Modules.LanraVexGallery
+{
+    /// <summary>
+    /// The display settings of one gallery module, stored as one record per module.
+    /// A ModuleID of 0 means the module has no saved settings.
+    /// </summary>
+    public class GravityGallerySettings
+    {
+        public GravityGallerySettings()
+        {
+            ThemeFolder = string.Empty;
+            ThemeCssStlyeClass = string.Empty;
+            Overlay = string.Empty;
+        }
+
+        public bool ApproveUploadedImages { get; set; }
+        public int AvatarSource { get; set; }
+        public int CategoryDescriptionLimit { get; set; }
+        public bool CategoryDisplayAllGalleries { get; set; }
+        public bool CategoryDisplayDescription { get; set; }
+        public bool CategoryDisplayNumberOfGalleries { get; set; }
+        public bool CategoryDisplaySharingButtons { get; set; }
+        public bool CategoryDisplayShowRss { get; set; }
+        public bool CategoryDisplayTitle { get; set; }
+        public CategoryItemsSortingTypes CategoryItemsSorting { get; set; }
+        public SortingDirectionTypes CategoryItemsSortingDirection { get; set; }
+        public string CategoryTemplate { get; set; }
+        public int CategoryThumbnailHeight { get; set; }
+        public int CategoryThumbnailWidth { get; set; }
+        public int CategoryTitleLimit { get; set; }
+        public bool CommentsMustBeApproved { get; set; }
+        public bool DetailsDisplayBreadCrumbs { get; set; }
+        public bool DetailsDisplayDescription { get; set; }
+        public bool DetailsDisplayEmailLink { get; set; }
+        public bool DetailsDisplayEnableUserImageReport { get; set; }
+        public bool DetailsDisplayExifData { get; set; }
+        public bool DetailsDisplayItemNumberOfViews { get; set; }
+        public bool DetailsDisplayItemsShareButtons { get; set; }
+        public bool DetailsDisplayLikeButtonFacebook { get; set; }
+        public bool DetailsDisplayLikeButtonGooglePlus { get; set; }
+        public bool DetailsDisplayLikeButtonLinkedIn { get; set; }
+        public bool DetailsDisplayLikeButtonPinterest { get; set; }
+        public bool DetailsDisplayLikeButtons { get; set; }
+        public bool DetailsDisplayLikeButtonTwitter { get; set; }
+        public bool DetailsDisplayMediaRatingValue { get; set; }
+        public bool DetailsDisplayMediaType { get; set; }
+        public bool DetailsDisplayNewsLink { get; set; }
+        public bool DetailsDisplayNumberOfComments { get; set; }
+        public bool DetailsDisplayNumberOfDownloads { get; set; }
+        public bool DetailsDisplayNumberOfLikes { get; set; }
+        public bool DetailsDisplaySubtitle { get; set; }
+        public bool DetailsDisplayTitle { get; set; }
+        public bool DetailsDisplayUploaderInfo { get; set; }
+        public bool DetailsOpenMediaUrl { get; set; }
+        public LinkTarget DetailsOpenMediaUrlTarget { get; set; }
+        public string DetailsTemplate { get; set; }
+        public int DetailsThumbnailHeight { get; set; }
+        public int DetailsThumbnailWidth { get; set; }
+        public bool DisplayCategories { get; set; }
+        public bool DisplayDetails { get; set; }
+        public bool DisplayGalleries { get; set; }
+        public bool DisplayItems { get; set; }
+        public GravityDisplayMode DisplayMode { get; set; }
+        public bool DisplayUsersWhoLikedMedia { get; set; }
+        public bool EnableCommunityMode { get; set; }
+        public bool EnableGalleryCreation { get; set; }
+        public bool EnableGoogleMaps { get; set; }
+        public bool EnableUpload { get; set; }
+        public bool EnableWebpImages { get; set; }
+        public int GalleryDescriptionLimit { get; set; }
+        public bool GalleryDisplayAutorInfo { get; set; }
+        public bool GalleryDisplayBreadCrumbs { get; set; }
+        public bool GalleryDisplayDescription { get; set; }
+        public bool GalleryDisplayNewsLink { get; set; }
+        public bool GalleryDisplayNumberOfGalleryAudios { get; set; }
+        public bool GalleryDisplayNumberOfGalleryImages { get; set; }
+        public bool GalleryDisplayNumberOfGalleryItems { get; set; }
+        public bool GalleryDisplayNumberOfGalleryVideos { get; set; }
+        public bool GalleryDisplayNumberOfGalleryViews { get; set; }
+        public bool GalleryDisplaySharingButtons { get; set; }
+        public bool GalleryDisplayShowRss { get; set; }
+        public bool GalleryDisplayTitle { get; set; }
+        public GalleryItemsSortingTypes GalleryItemsSorting { get; set; }
+        public SortingDirectionTypes GalleryItemsSortingDirection { get; set; }
+        public string GalleryTemplate { get; set; }
+        public int GalleryThumbnailHeight { get; set; }
+        public int GalleryThumbnailWidth { get; set; }
+        public int GalleryTitleLimit { get; set; }
+        public bool IncludeImageInRssDescription { get; set; }
+        public bool IsPaginationEnabled { get; set; }
+        public int ItemDescriptionLimit { get; set; }
+        public bool ItemListDisplayBreadCrumbs { get; set; }
+        public bool ItemsListDisplayDescription { get; set; }
+        public bool ItemsListDisplayEmailLink { get; set; }
+        public bool ItemsListDisplayItemNumberOfViews { get; set; }
+        public bool ItemsListDisplayItemsShareButtons { get; set; }
+        public bool ItemsListDisplayLikeButtonFacebook { get; set; }
+        public bool ItemsListDisplayLikeButtonGooglePlus { get; set; }
+        public bool ItemsListDisplayLikeButtonLinkedIn { get; set; }
+        public bool ItemsListDisplayLikeButtonPinterest { get; set; }
+        public bool ItemsListDisplayLikeButtons { get; set; }
+        public bool ItemsListDisplayLikeButtonTwitter { get; set; }
+        public bool ItemsListDisplayMediaRatingValue { get; set; }
+        public bool ItemsListDisplayMediaType { get; set; }
+        public bool ItemsListDisplayNewsLink { get; set; }
+        public bool ItemsListDisplayNumberOfComments { get; set; }
+        public bool ItemsListDisplayNumberOfDownloads { get; set; }
+        public bool ItemsListDisplayNumberOfLikes { get; set; }
+        public bool ItemsListDisplayShowRss { get; set; }
+        public bool ItemsListDisplaySubtitle { get; set; }
+        public bool ItemsListDisplayTitle { get; set; }
+        public bool ItemsListDisplayUploaderInfo { get; set; }
+        public bool ItemsListEnableUserImageReport { get; set; }
+        public int ItemsListNumberOfCommentsToDisplay { get; set; }
+        public bool ItemsListOpenMediaUrl { get; set; }
+        public LinkTarget ItemsListOpenMediaUrlTarget { get; set; }
+        public int ItemsListThumbnailHeight { get; set; }
+        public int ItemsListThumbnailWidth { get; set; }
+        public int ItemSubtitleLimit { get; set; }
+        public string ItemTemplate { get; set; }
+        public int ItemTitleLimit { get; set; }
+        public LightBoxType LightboxType { get; set; }
+        public long LimitUploadSize { get; set; }
+        public ListItemsSortingTypes ListItemsSorting { get; set; }
+        public SortingDirectionTypes ListItemsSortingDirection { get; set; }
+        public bool LoadContentOnHover { get; set; }
+        public bool LoadMediaByUserId { get; set; }
+        public int MapHeight { get; set; }
+        public bool MapsShowMarkerInfo { get; set; }
+        public GoogleMapTypes MapsType { get; set; }
+        public int MapsZoom { get; set; }
+        public int MapWidth { get; set; }
+        public bool MapWidthType { get; set; }
+        public int MaxNumberOfTags { get; set; }
+        public int ModuleID { get; set; }
+        public int? NewsModuleModuleId { get; set; }
+        public int? NewsModuleTabId { get; set; }
+        public int Numberofcategoryitemsperpage { get; set; }
+        public int NumberOfCategoryPagingLinks { get; set; }
+        public int Numberofgalleryitemsperpage { get; set; }
+        public int Numberofgallerypaginglinks { get; set; }
+        public int NumberOfItemsListItemsPerPage { get; set; }
+        public int NumberOfItemsListPagingLinks { get; set; }
+        public int NumberOfRSSLinks { get; set; }
+        public int NumberOfUsersWhoLikedMedia { get; set; }
+        public string Overlay { get; set; }
+        public GalleryPaginationType PaginationType { get; set; }
+        public int PortalID { get; set; }
+        public int PortalSharing { get; set; }
+        public bool PortfolioItemListDisplayAll { get; set; }
+        public bool PostCommentNotificationToJournal { get; set; }
+        public bool ResizeUploadedImages { get; set; }
+        public ResizeMethods Resizing { get; set; }
+        public bool SendApproveNotification { get; set; }
+        public bool SendCommentNotificationToMediaUploader { get; set; }
+        public bool SendNewCommentNotification { get; set; }
+        public bool SendNotificationToCommentAuthor { get; set; }
+        public bool ShowAudio { get; set; }
+        public bool ShowGalleryFilter { get; set; }
+        public bool ShowImages { get; set; }
+        public bool ShowVideos { get; set; }
+        public TagsSortOrder TagsSortOrder { get; set; }
+        public SortingDirectionTypes TagsSortOrderType { get; set; }
+        public string ThemeCssFile { get; set; }
+        public string ThemeCssStlyeClass { get; set; }
+        public string ThemeFolder { get; set; }
+        public string ThemeName { get; set; }
+        public bool UploadEnableHtmlEditor { get; set; }
+        public bool UploadEnableMediaManager { get; set; }
+        public int UploadResizeHeight { get; set; }
+        public int UploadResizeWidth { get; set; }
+        public bool UseCache { get; set; }
+        public bool UseGoogleRecaptchaOnComments { get; set; }
+        public bool UseMasonryLayout { get; set; }
+        public UserAdminInterface UserUploadInterface { get; set; }
+        public int WebpImageQuality { get; set; }
+        public int WidgetTargetModuleId { get; set; }
+        public int WidgetTargetTabId { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" Inherits="HostPage" %>
+<%-- Test page: hosts the settings control as the start does, then shows the settings again so
+     that tests begin behind the licence check. --%>
+<script runat="server">
+    protected override void OnPreRender(EventArgs e)
+    {
+        base.OnPreRender(e);
+        if (settingsControl != null)
+        {
+            settingsControl.FindControl("edgAdminSettingsWrapper").Visible = true;
+        }
+    }
+</script>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Test host</title></head>
+<body>
+    <form id="Form" runat="server">
+        <asp:ScriptManager ID="ScriptManager" runat="server" />
+        <h1><asp:Literal ID="ltTab" runat="server" /></h1>
+        <asp:PlaceHolder ID="phModule" runat="server" />
+    </form>
+</body>
+</html>
