@@ -1,0 +1,1 @@
+<div class="lvg-category"><img src="[AW:CATEGORYTHUMBURL]" width="[AW:GALLERYTHUMBNAILTHUMBNAILSELECTION:THUMBNAILWIDTH]" alt="" /></div>

@@ -1,0 +1,1 @@
+<div class="lvg-details"><img width="[ITEM_THUMBNAIL_WIDTH]" height="[ITEM_THUMBNAIL_HEIGHT]" alt="" /></div>

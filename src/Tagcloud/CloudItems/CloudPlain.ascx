@@ -1,0 +1,1 @@
+<div class="lvg-tagcloud">[AW:TAGLIST]</div>

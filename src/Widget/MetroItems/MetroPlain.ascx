@@ -1,0 +1,1 @@
+<div class="lvg-widget"><img width="[GALLERY_THUMBNAIL_WIDTH]" alt="" /></div>
