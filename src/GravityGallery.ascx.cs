@@ -87,13 +87,13 @@ namespace LanraVex.Modules.LanraVexGallery
             categoryInfoList = galleryController.LoadModuleCategories(moduleId);
             if (categoryInfoList.Count > 0)
             {
-                // Selected IDs are stored with a ';' before and after each one, so three
-                // categories 4, 7 and 9 give ";4;7;9;". With no categories the text box is left
+                // Selected IDs are stored with a ',' before and after each one, so three
+                // categories 4, 7 and 9 give ",4,7,9,". With no categories the text box is left
                 // untouched.
-                tbSelectedCategories.Text = ";";
+                tbSelectedCategories.Text = ",";
                 foreach (CategoryInfo category in categoryInfoList)
                 {
-                    tbSelectedCategories.Text = tbSelectedCategories.Text + category.CategoryID.ToString() + ";";
+                    tbSelectedCategories.Text = tbSelectedCategories.Text + category.CategoryID.ToString() + ",";
                 }
             }
 
@@ -106,12 +106,12 @@ namespace LanraVex.Modules.LanraVexGallery
             // has only the first 10000 marked as selected.
             GalleryInfoPaggingResults selectedgalleries = galleryController.LoadGalleriesbyModuleWithPagging(moduleId, 1, 10000);
 
-            // Unlike the category text, this is reset to ";" even when the module has no
+            // Unlike the category text, this is reset to "," even when the module has no
             // galleries.
-            tbSelectedGalleries.Text = ";";
+            tbSelectedGalleries.Text = ",";
             foreach (GalleryInfo gallery in selectedgalleries.GalleryInfoList)
             {
-                tbSelectedGalleries.Text = tbSelectedGalleries.Text + gallery.GalleryID.ToString() + ";";
+                tbSelectedGalleries.Text = tbSelectedGalleries.Text + gallery.GalleryID.ToString() + ",";
             }
 
             BuildSelectedGalleriesList();
@@ -337,19 +337,20 @@ namespace LanraVex.Modules.LanraVexGallery
 
 
 
-            // Only the values "video", "image" and "audio" are mapped; any other item in the list
+            // Only the values "LanraVexGallerySelectVideo", "ImageFile" and
+            // "LanraVexGallerySelectAudio" are mapped; any other item in the list
             // keeps its current selection.
             foreach (ListItem mediaItem in cblMediaSelect.Items)
             {
                 switch (mediaItem.Value)
                 {
-                    case "video":
+                    case "LanraVexGallerySelectVideo":
                         mediaItem.Selected = settings.ShowVideos;
                         break;
-                    case "image":
+                    case "ImageFile":
                         mediaItem.Selected = settings.ShowImages;
                         break;
-                    case "audio":
+                    case "LanraVexGallerySelectAudio":
                         mediaItem.Selected = settings.ShowAudio;
                         break;
                 }
@@ -448,8 +449,7 @@ namespace LanraVex.Modules.LanraVexGallery
 
                 sectionCategories.Attributes.Add("style", "display: none");
                 divSettingsGroupCategories.Attributes.Add("style", "padding-left: 30px;");
-                // The appended text is a resource token, resolved later like the other RESX
-                // markers.
+                // The appended text is a resource marker, resolved when the control renders.
                 lblCategoryDisplayOptions.Text += " - [RESX:EnableCommunityMode.Details.Header]";
 
                 pnlCommunityModeWrapper.Enabled = true;
@@ -509,11 +509,11 @@ namespace LanraVex.Modules.LanraVexGallery
             {
                 if (settings.NewsModuleTabId != null && settings.NewsModuleModuleId != null)
                 {
-                    // List values take the form "tabId;moduleId", so tab 56 and module 412 match
-                    // "56;412".
-                    if (ddlNewsOpenDetails.Items.FindByValue(settings.NewsModuleTabId + ";" + settings.NewsModuleModuleId) != null)
+                    // List values take the form "tabId_moduleId", so tab 56 and module 412 match
+                    // "56_412".
+                    if (ddlNewsOpenDetails.Items.FindByValue(settings.NewsModuleTabId + "_" + settings.NewsModuleModuleId) != null)
                     {
-                        ddlNewsOpenDetails.SelectedValue = settings.NewsModuleTabId + ";" + settings.NewsModuleModuleId;
+                        ddlNewsOpenDetails.SelectedValue = settings.NewsModuleTabId + "_" + settings.NewsModuleModuleId;
                     }
                 }
             }
@@ -595,10 +595,10 @@ namespace LanraVex.Modules.LanraVexGallery
             // types leave these controls as they are.
             if (isGravityWidget || isGravityTagCloud)
             {
-                // Same "tabId;moduleId" value format as the news module list.
-                if (ddllListOfGravityModules.Items.FindByValue(settings.WidgetTargetTabId + ";" + settings.WidgetTargetModuleId) != null)
+                // Same "tabId_moduleId" value format as the news module list.
+                if (ddllListOfGravityModules.Items.FindByValue(settings.WidgetTargetTabId + "_" + settings.WidgetTargetModuleId) != null)
                 {
-                    ddllListOfGravityModules.SelectedValue = settings.WidgetTargetTabId + ";" + settings.WidgetTargetModuleId;
+                    ddllListOfGravityModules.SelectedValue = settings.WidgetTargetTabId + "_" + settings.WidgetTargetModuleId;
                 }
 
                 tbxMaxNumberOfTags.Text = settings.MaxNumberOfTags.ToString();

@@ -314,12 +314,13 @@ namespace LanraVex.Modules.LanraVexGallery
             this.gallerySelectionContainer.Visible = !cbCategoryDisplayAllGalleries.Checked;
         }
         /// <summary>
-        /// Only the range validator for the chosen unit is enabled. Otherwise, a percent value
-        /// would be checked against the pixel limits, or the other way round.
+        /// Only the range validator for the chosen unit is enabled: "True" is pixels, "False"
+        /// percent. Otherwise, a percent value would be checked against the pixel limits, or the
+        /// other way round.
         /// </summary>
         protected void rblMapWidthType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.rblMapWidthType.SelectedValue == "Pixel")
+            if (this.rblMapWidthType.SelectedValue == "True")
             {
                 this.rvGoogleMapsWidthPixels.Enabled = true;
                 this.rvGoogleMapsWidthPixels.Visible = true;

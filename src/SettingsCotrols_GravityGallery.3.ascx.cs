@@ -418,11 +418,11 @@ namespace LanraVex.Modules.LanraVexGallery
             settings.MapsZoom= Convert.ToInt32(tbGoogleMapsZoomLevel.Text);
             settings.PaginationType = (GalleryPaginationType) Enum.Parse(typeof(GalleryPaginationType), rblSelectPaginationType.SelectedValue);
 
-            // The value is "tabId|moduleId", and "0" means none. With none, both news IDs are left
+            // The value is "tabId_moduleId", and "0" means none. With none, both news IDs are left
             // unset.
             if (ddlNewsOpenDetails.SelectedValue != "0")
             {
-                string[] selectedModuleInfo = ddlNewsOpenDetails.SelectedValue.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selectedModuleInfo = ddlNewsOpenDetails.SelectedValue.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                 settings.NewsModuleTabId = Convert.ToInt32(selectedModuleInfo[0]);
                 settings.NewsModuleModuleId = Convert.ToInt32(selectedModuleInfo[1]);
             }
@@ -487,10 +487,10 @@ namespace LanraVex.Modules.LanraVexGallery
             {
                 settings.DisplayMode = GravityDisplayMode.Widget;
                 // Widget and tag cloud modes store the target tab and module from a
-                // "tabId|moduleId" value. "0" leaves them unset.
+                // "tabId_moduleId" value. "0" leaves them unset.
                 if (ddllListOfGravityModules.SelectedValue != "0")
                 {
-                    string[] selectedTargetModule = ddllListOfGravityModules.SelectedValue.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] selectedTargetModule = ddllListOfGravityModules.SelectedValue.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                     settings.WidgetTargetTabId = Convert.ToInt32(selectedTargetModule[0]);
                     settings.WidgetTargetModuleId = Convert.ToInt32(selectedTargetModule[1]);
                 }
@@ -501,7 +501,7 @@ namespace LanraVex.Modules.LanraVexGallery
 
                 if (ddllListOfGravityModules.SelectedValue != "0")
                 {
-                    string[] selectedTargetModule = ddllListOfGravityModules.SelectedValue.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] selectedTargetModule = ddllListOfGravityModules.SelectedValue.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                     settings.WidgetTargetTabId = Convert.ToInt32(selectedTargetModule[0]);
                     settings.WidgetTargetModuleId = Convert.ToInt32(selectedTargetModule[1]);
                 }

@@ -351,7 +351,9 @@ namespace LanraVex.Modules.LanraVexGallery
                     //gallery selection
                     tbSelectedGalleries.Text = string.Empty;
                     tbSelectedCategories.Text = string.Empty;
-                    dlListOfGalleries.DataSource = null;
+                    // An empty list rather than null: Mono's DataList throws on the next postback
+                    // after it was bound to null.
+                    dlListOfGalleries.DataSource = new List<GalleryInfo>();
                     dlListOfGalleries.DataBind();
                     SetGeneralSettingsData(!isGravityPortfolio);
 
@@ -468,6 +470,19 @@ namespace LanraVex.Modules.LanraVexGallery
             var rm = new ResourceManager(this.Page);
             rm.RegisterJqueryScript("jqwidgets_jqxcore", path + "scripts/jqx/jqxcore.js");
             rm.RegisterScript(path + "scripts/jquery.filetree.js");
+        }
+
+        /// <summary>
+        /// Renders the control with each "[RESX:key]" marker replaced by the key's text in the
+        /// control's resource file.
+        /// </summary>
+        protected override void Render(HtmlTextWriter writer)
+        {
+            using (var html = new StringWriter())
+            {
+                base.Render(new HtmlTextWriter(html));
+                writer.Write(System.Text.RegularExpressions.Regex.Replace(html.ToString(), @"\[RESX:([^\]]+)\]", m => Localization.GetString(m.Groups[1].Value, this.LocalResourceFile) ?? m.Value));
+            }
         }
 
         #region Protected variables - Labels

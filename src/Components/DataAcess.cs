@@ -34,14 +34,13 @@ namespace LanraVex.Modules.LanraVexGallery
         #region Settings
 
         /// <summary>
-        /// Writes the stored settings text of a module, creating its record when there is none.
+        /// Writes the gallery settings text of a module beside its display settings, creating the
+        /// module's record when there is none.
         /// </summary>
-        public static void InsertUpdateGallerySettings(int moduleId, string settings)
+        public static void InsertUpdateGallerySettings(int moduleId, string gallerySettings)
         {
-            if (DataProvider.ExecuteNonQuery("UPDATE LVG_GallerySettings SET Settings = @p1 WHERE ModuleID = @p0", moduleId, settings) == 0)
-            {
-                DataProvider.ExecuteNonQuery("INSERT INTO LVG_GallerySettings (ModuleID, Settings) VALUES (@p0, @p1)", moduleId, settings);
-            }
+            DataProvider.ExecuteNonQuery("INSERT OR IGNORE INTO LVG_GallerySettings (ModuleID) VALUES (@p0)", moduleId);
+            DataProvider.ExecuteNonQuery("UPDATE LVG_GallerySettings SET GallerySettings = @p1 WHERE ModuleID = @p0", moduleId, gallerySettings);
         }
 
         /// <summary>

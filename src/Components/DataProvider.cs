@@ -87,9 +87,17 @@ namespace LanraVex.Modules.LanraVexGallery
             using (var command = Command(connection, sql, args))
             using (var reader = command.ExecuteReader())
             {
-                var table = new DataTable("Table");
-                table.Load(reader);
-                dataSet.Tables.Add(table);
+                var table = dataSet.Tables.Add("Table");
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
+                }
+                while (reader.Read())
+                {
+                    var values = new object[reader.FieldCount];
+                    reader.GetValues(values);
+                    table.Rows.Add(values);
+                }
             }
             return dataSet;
         }

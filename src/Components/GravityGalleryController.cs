@@ -30,8 +30,8 @@ namespace LanraVex.Modules.LanraVexGallery
         /// </summary>
         public void SaveSetting(GravityGallerySettings settings)
         {
-            DataAcess.InsertUpdateGallerySettings(settings.ModuleID, JsonConvert.SerializeObject(settings));
-            DataProvider.ExecuteNonQuery("UPDATE LVG_GallerySettings SET PortalID = @p1, DisplayMode = @p2 WHERE ModuleID = @p0", settings.ModuleID, settings.PortalID, (int)settings.DisplayMode);
+            DataProvider.ExecuteNonQuery("INSERT OR IGNORE INTO LVG_GallerySettings (ModuleID) VALUES (@p0)", settings.ModuleID);
+            DataProvider.ExecuteNonQuery("UPDATE LVG_GallerySettings SET PortalID = @p1, DisplayMode = @p2, Settings = @p3 WHERE ModuleID = @p0", settings.ModuleID, settings.PortalID, (int)settings.DisplayMode, JsonConvert.SerializeObject(settings));
         }
 
         #endregion

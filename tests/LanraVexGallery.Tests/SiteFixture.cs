@@ -13,6 +13,7 @@ using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using AngleSharp.Io;
+using Xunit;
 
 namespace LanraVexGallery.Tests
 {
@@ -177,7 +178,10 @@ namespace LanraVexGallery.Tests
                     input.IsChecked = value == "true";
                     break;
                 case IHtmlInputElement input when input.Type == "radio":
-                    input.IsChecked = true;
+                    foreach (var other in page.QuerySelectorAll("input[type=radio]").OfType<IHtmlInputElement>().Where(r => r.Name == input.Name))
+                    {
+                        other.IsChecked = other == input;
+                    }
                     break;
                 case IHtmlInputElement input:
                     input.Value = value;
@@ -192,5 +196,61 @@ namespace LanraVexGallery.Tests
         /// </summary>
         public static IElement Element(IDocument page, string idEnd) =>
             page.QuerySelectorAll("[id]").FirstOrDefault(e => e.Id == idEnd || e.Id.EndsWith("_" + idEnd));
+    }
+}
+
+namespace LanraVexGallery.Tests
+{
+    /// <summary>
+    /// What the tests of the settings screen share: the site of the class, a browser, and the
+    /// demo data they add.
+    /// </summary>
+    public abstract class SettingsTestBase : IClassFixture<SiteFixture>
+    {
+        protected readonly SiteFixture site;
+        protected readonly Browser browser = new Browser();
+
+        protected SettingsTestBase(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        /// <summary>
+        /// Places another gallery module on the demo tab.
+        /// </summary>
+        protected void AddModule(int moduleId) => site.Sql("INSERT INTO Modules VALUES (" + moduleId + ", 1, 0, 1, 'Gallery " + moduleId + "')");
+
+        /// <summary>
+        /// Adds a category of portal 0 with the given number of galleries, titled "Gallery c.n".
+        /// </summary>
+        protected void AddCategory(int categoryId, int galleries, int portalId = 0)
+        {
+            var sql = "INSERT INTO LVG_Categories (CategoryID, PortalID, Title, ThumbUrl) VALUES (" + categoryId + ", " + portalId + ", 'Category " + categoryId.ToString("D2") + "', '/c" + categoryId + ".jpg');";
+            for (var n = 1; n <= galleries; n++)
+            {
+                sql += "INSERT INTO LVG_Galleries (GalleryID, CategoryID, Title, ThumbUrl) VALUES (" + (categoryId * 100 + n) + ", " + categoryId + ", 'Gallery " + categoryId + "." + n.ToString("D2") + "', '/g" + (categoryId * 100 + n) + ".jpg');";
+            }
+            site.Sql(sql);
+        }
+
+        protected IDocument Open(int moduleId, string kind = null, string extra = null) => browser.Open(site.SettingsUrl(moduleId, kind, extra));
+
+        /// <summary>
+        /// Sets the fields and presses Save.
+        /// </summary>
+        protected IDocument Save(IDocument page, IDictionary<string, string> fields = null) => browser.PostBack(page, "btnSaveGravityGallerySettings", fields);
+
+        protected static string Value(IDocument page, string idEnd) => Browser.Element(page, idEnd) switch
+        {
+            IHtmlSelectElement select => select.Value,
+            IHtmlInputElement input => input.Value,
+            var other => other?.TextContent,
+        };
+
+        protected static bool Checked(IDocument page, string idEnd) => ((IHtmlInputElement)Browser.Element(page, idEnd)).IsChecked;
+
+        protected static string[] Options(IDocument page, string idEnd) => ((IHtmlSelectElement)Browser.Element(page, idEnd)).Options.Select(o => o.Value).ToArray();
+
+        protected static string Message(IDocument page) => Browser.Element(page, "lblSaveMessage")?.TextContent;
     }
 }

@@ -10,18 +10,11 @@ namespace LanraVexGallery.Tests
     /// <summary>
     /// Opening the settings screen: the licence check, and a new module's defaults behind it.
     /// </summary>
-    public class StartTests : IClassFixture<SiteFixture>
+    public class StartTests : SettingsTestBase
     {
-        private readonly SiteFixture site;
-        private readonly Browser browser = new Browser();
-
-        public StartTests(SiteFixture site)
+        public StartTests(SiteFixture site) : base(site)
         {
-            this.site = site;
         }
-
-        private static string[] Options(IDocument page, string id) =>
-            ((IHtmlSelectElement)Browser.Element(page, id)).Options.Select(o => o.Value).ToArray();
 
         [Fact]
         public void WithoutLicenceAUserSeesTheMessageAndAnAdministratorIsSentToEdit()
