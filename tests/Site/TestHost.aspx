@@ -1,10 +1,25 @@
 <%@ Page Language="C#" Inherits="HostPage" %>
-<%-- Test page: hosts the settings control as the start does, then shows the settings again so
-     that tests begin behind the licence check. --%>
+<%-- Test page: hosts the settings control as the start does, then shows the settings again, as
+     soon as the control binds its category list after the licence check and before rendering,
+     so that tests begin behind the licence check. --%>
 <script runat="server">
+    protected override void OnPreLoad(EventArgs e)
+    {
+        base.OnPreLoad(e);
+        if (settingsControl != null)
+        {
+            settingsControl.FindControl("dlListOfCategories").DataBinding += (sender, args) => ShowSettings();
+        }
+    }
+
     protected override void OnPreRender(EventArgs e)
     {
         base.OnPreRender(e);
+        ShowSettings();
+    }
+
+    private void ShowSettings()
+    {
         if (settingsControl != null)
         {
             settingsControl.FindControl("edgAdminSettingsWrapper").Visible = true;
