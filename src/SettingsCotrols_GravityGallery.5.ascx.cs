@@ -373,6 +373,38 @@ namespace LanraVex.Modules.LanraVexGallery
         }
 
         /// <summary>
+        /// Fills the preset lists: the presets shipped with the chosen theme, the presets saved on
+        /// this portal, and the portal's other gallery modules, each list after its "0" entry.
+        /// </summary>
+        private void LoadPresetLists()
+        {
+            string themeRoot = this.isGravityWidget ? "Metro_Widget/Metro_Widget" : this.isGravityTagCloud ? "TagCloud_Widget/TagCloud_Widget" : this.isGravityPortfolio ? "Gravity_template/Gravity_template" : "grid_template/grid_template";
+            this.dlGravityPresets.DataSource = this.LoadPresetList(themeRoot + this.ddlThemeSelect.SelectedValue);
+            this.dlGravityPresets.DataBind();
+
+            this.ddlUserCreatedPresets.Items.Clear();
+            this.ddlUserCreatedPresets.Items.Add(new ListItem(this.LocalizeString("SelectPreset.Text"), "0"));
+            DirectoryInfo presetsFolder = new DirectoryInfo(this.Server.MapPath(this.ControlPath + "Presets/" + this.PortalId));
+            if (presetsFolder.Exists)
+            {
+                foreach (FileInfo file in presetsFolder.GetFiles("*.xml"))
+                {
+                    this.ddlUserCreatedPresets.Items.Add(new ListItem(Path.GetFileNameWithoutExtension(file.Name), file.FullName));
+                }
+            }
+
+            this.ddlSettingsFromOtherModulesOnThePortal.Items.Clear();
+            this.ddlSettingsFromOtherModulesOnThePortal.Items.Add(new ListItem(this.LocalizeString("SelectModule.Text"), "0"));
+            foreach (DataRow row in DataAcess.GetCommunityModulesInPortal(this.PortalId).Tables[0].Rows)
+            {
+                if (Convert.ToInt32(row["ModuleId"]) != this.ModuleId)
+                {
+                    this.ddlSettingsFromOtherModulesOnThePortal.Items.Add(new ListItem(row["TabName"] + " | " + row["ModuleTitle"], row["ModuleId"].ToString()));
+                }
+            }
+        }
+
+        /// <summary>
         /// The import module settings from xml.
         /// </summary>
         /// <param name="sSettingsFilePath">

@@ -358,6 +358,7 @@ namespace LanraVex.Modules.LanraVexGallery
                     SetGeneralSettingsData(!isGravityPortfolio);
 
                 }
+                LoadPresetLists();
 
                 #endregion
             }

@@ -7,9 +7,9 @@
 <asp:Label ID="lblPresetsTitle" runat="server" Text="Presets Title" />
 <asp:DataList ID="dlGravityPresets" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" OnItemCommand="dlGravityPresets_ItemCommand"><ItemTemplate><span class="lvg-preset"><img src='<%# Eval("Thumbnail") %>' alt="" /> <%# HttpUtility.HtmlEncode(Eval("Name")) %> <asp:LinkButton ID="lbApplyPreset" runat="server" CausesValidation="false" CommandName="Apply" CommandArgument='<%# Eval("PresetFileName") %>' Text="Apply" /></span></ItemTemplate></asp:DataList>
 <dnn:LabelControl ID="lblUserCreatedPresets" runat="server" Text="User Created Presets" />
-<asp:DropDownList ID="ddlUserCreatedPresets" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlUserCreatedPresets_SelectedIndexChanged"><asp:ListItem Value="0">Select a preset</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="ddlUserCreatedPresets" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlUserCreatedPresets_SelectedIndexChanged"></asp:DropDownList>
 <dnn:LabelControl ID="lblSettingsFromOtherModulesOnThePortal" runat="server" Text="Settings From Other Modules On The Portal" />
-<asp:DropDownList ID="ddlSettingsFromOtherModulesOnThePortal" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSettingsFromOtherModulesOnThePortal_SelectedIndexChanged"><asp:ListItem Value="0">Select a module</asp:ListItem></asp:DropDownList>
+<asp:DropDownList ID="ddlSettingsFromOtherModulesOnThePortal" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSettingsFromOtherModulesOnThePortal_SelectedIndexChanged"></asp:DropDownList>
 </div>
 <div id="divWidgetTypeSelection" runat="server">
 <asp:Label ID="lblWidgetTypeSelection" runat="server" Text="Widget Type Selection" />

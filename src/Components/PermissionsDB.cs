@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Linq;
 
 namespace LanraVex.Modules.LanraVexGallery
 {
@@ -16,7 +18,7 @@ namespace LanraVex.Modules.LanraVexGallery
         /// </summary>
         public static DataSet GetRolePermissionsSettings(int portalId, int moduleId)
         {
-            return DataProvider.ExecuteDataSet("SELECT r.RoleID, r.RoleName, r.RoleID = -1 AS IsGuestUser, " + Coalesced("p") + " FROM (SELECT -1 AS RoleID, 'All Users' AS RoleName UNION ALL SELECT RoleID, RoleName FROM Roles WHERE PortalID = @p0) r LEFT JOIN LVG_RolePermissions p ON p.RoleID = r.RoleID AND p.ModuleID = @p1 ORDER BY r.RoleID", portalId, moduleId);
+            return WithFlags(DataProvider.ExecuteDataSet("SELECT r.RoleID, r.RoleName, r.RoleID = -1 AS IsGuestUser, " + Coalesced("p") + " FROM (SELECT -1 AS RoleID, 'All Users' AS RoleName UNION ALL SELECT RoleID, RoleName FROM Roles WHERE PortalID = @p0) r LEFT JOIN LVG_RolePermissions p ON p.RoleID = r.RoleID AND p.ModuleID = @p1 ORDER BY r.RoleID", portalId, moduleId));
         }
 
         /// <summary>
@@ -24,7 +26,7 @@ namespace LanraVex.Modules.LanraVexGallery
         /// </summary>
         public static DataSet GetUserPermissionsByMdule(int moduleId)
         {
-            return DataProvider.ExecuteDataSet("SELECT p.UserID, u.Username, " + Coalesced("p") + " FROM LVG_UserPermissions p JOIN Users u ON u.UserID = p.UserID WHERE p.ModuleID = @p0 ORDER BY u.Username", moduleId);
+            return WithFlags(DataProvider.ExecuteDataSet("SELECT p.UserID, u.Username, " + Coalesced("p") + " FROM LVG_UserPermissions p JOIN Users u ON u.UserID = p.UserID WHERE p.ModuleID = @p0 ORDER BY u.Username", moduleId));
         }
 
         public static void InsertUpdateRolesPermisionSettings(int roleId, int moduleId, bool view, bool add, bool imageLike, bool uploadLike, bool imageComment, bool uploadComment, bool imageRate, bool audioRate, bool videoRate, bool uploadRate)
@@ -43,11 +45,30 @@ namespace LanraVex.Modules.LanraVexGallery
         }
 
         /// <summary>
+        /// Turns the flag columns, stored as numbers, into true and false.
+        /// </summary>
+        private static DataSet WithFlags(DataSet dataSet)
+        {
+            var table = dataSet.Tables[0];
+            foreach (var name in Flags.Split(',').Select(f => f.Trim()).Concat(new[] { "IsGuestUser" }).Where(table.Columns.Contains).ToList())
+            {
+                var column = table.Columns.Add(name + "Flag", typeof(bool));
+                foreach (DataRow row in table.Rows)
+                {
+                    row[column] = Convert.ToInt64(row[name]) != 0;
+                }
+                table.Columns.Remove(name);
+                column.ColumnName = name;
+            }
+            return dataSet;
+        }
+
+        /// <summary>
         /// The flag columns of a permission table alias, with false where the row is missing.
         /// </summary>
         private static string Coalesced(string alias)
         {
-            return string.Join(", ", System.Array.ConvertAll(Flags.Split(','), f => "COALESCE(" + alias + "." + f.Trim() + ", 0) AS " + f.Trim()));
+            return string.Join(", ", Array.ConvertAll(Flags.Split(','), f => "COALESCE(" + alias + "." + f.Trim() + ", 0) AS " + f.Trim()));
         }
     }
 }
