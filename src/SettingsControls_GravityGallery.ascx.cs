@@ -48,33 +48,34 @@ namespace LanraVex.Modules.LanraVexGallery
 
                 dataSet.Tables[0].Columns.Add("UserID", typeof(int));
                 dataSet.Tables[0].Columns.Add("Username", typeof(String));
-                dataSet.Tables[0].Columns.Add("DisplayCategoryPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("DisplayGalleriesPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("DisplayItemListPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("DisplayDetailsPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("EditCategoryPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("EditGalleriesPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("EditItemListPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("EditDetailsPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("UploadItemsPage", typeof(bool));
-                dataSet.Tables[0].Columns.Add("ManageItemsPage", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanView", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanAdd", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanImageLike", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanUploadLike", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanImageComment", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanUploadComment", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanImageRate", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanAudioRate", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanVideoRate", typeof(bool));
+                dataSet.Tables[0].Columns.Add("CanUploadRate", typeof(bool));
 
                 // Copy the checkbox states already in the grid into the table first, so edits made
                 // before this postback survive the rebind.
                 foreach (GridViewRow gvir in gvUserPermisionSettings.Rows)
                 {
                     dr = dataSet.Tables[0].NewRow();
-                    dr["UserID"] = Convert.ToInt32(((HiddenField)gvir.FindControl("hfEmptyUserID")).Value);
+                    dr["UserID"] = Convert.ToInt32(((HiddenField)gvir.FindControl("hfUserID")).Value);
                     dr["Username"] = ((HiddenField)gvir.FindControl("hfEmptyUsername")).Value;
-                    dr["DisplayCategoryPage"] = ((CheckBox)gvir.FindControl("cbDisplayCategoryPage")).Checked;
-                    dr["DisplayGalleriesPage"] = ((CheckBox)gvir.FindControl("cbDisplayGalleriesPage")).Checked;
-                    dr["DisplayItemListPage"] = ((CheckBox)gvir.FindControl("cbDisplayItemListPage")).Checked;
-                    dr["DisplayDetailsPage"] = ((CheckBox)gvir.FindControl("cbDisplayDetailsPage")).Checked;
-                    dr["EditCategoryPage"] = ((CheckBox)gvir.FindControl("cbEditCategoryPage")).Checked;
-                    dr["EditGalleriesPage"] = ((CheckBox)gvir.FindControl("cbEditGalleriesPage")).Checked;
-                    dr["EditItemListPage"] = ((CheckBox)gvir.FindControl("cbEditItemListPage")).Checked;
-                    dr["EditDetailsPage"] = ((CheckBox)gvir.FindControl("cbEditDetailsPage")).Checked;
-                    dr["ManageItemsPage"] = ((CheckBox)gvir.FindControl("cbManageItemsPage")).Checked;
+                    dr["CanView"] = ((CheckBox)gvir.FindControl("cbView")).Checked;
+                    dr["CanAdd"] = ((CheckBox)gvir.FindControl("cbAdd")).Checked;
+                    dr["CanImageLike"] = ((CheckBox)gvir.FindControl("cbImageLike")).Checked;
+                    dr["CanUploadLike"] = ((CheckBox)gvir.FindControl("cbUploadLike")).Checked;
+                    dr["CanImageComment"] = ((CheckBox)gvir.FindControl("cbImageComment")).Checked;
+                    dr["CanUploadComment"] = ((CheckBox)gvir.FindControl("cbUploadComment")).Checked;
+                    dr["CanImageRate"] = ((CheckBox)gvir.FindControl("cbImageRate")).Checked;
+                    dr["CanAudioRate"] = ((CheckBox)gvir.FindControl("cbAudioRate")).Checked;
+                    dr["CanVideoRate"] = ((CheckBox)gvir.FindControl("cbVideoRate")).Checked;
+                    dr["CanUploadRate"] = ((CheckBox)gvir.FindControl("cbUploadRate")).Checked;
                     dataSet.Tables[0].Rows.Add(dr);
                     dataSet.Tables[0].AcceptChanges();
                 }
@@ -88,7 +89,7 @@ namespace LanraVex.Modules.LanraVexGallery
             // whose hidden value is not a number are ignored here.
             foreach (GridViewRow gvir in gvUserPermisionSettings.Rows)
             {
-                HiddenField hfEmptyUserID = (HiddenField)gvir.FindControl("hfEmptyUserID");
+                HiddenField hfEmptyUserID = (HiddenField)gvir.FindControl("hfUserID");
 
                 if (int.TryParse(hfEmptyUserID.Value, out ID))
                 {
@@ -109,16 +110,16 @@ namespace LanraVex.Modules.LanraVexGallery
                 dr = dataSet.Tables[0].NewRow();
                 dr["UserID"] = ui.UserID;
                 dr["Username"] = ui.Username;
-                dr["DisplayCategoryPage"] = false;
-                dr["DisplayGalleriesPage"] = false;
-                dr["DisplayItemListPage"] = false;
-                dr["DisplayDetailsPage"] = false;
-                dr["EditCategoryPage"] = false;
-                dr["EditGalleriesPage"] = false;
-                dr["EditItemListPage"] = false;
-                dr["EditDetailsPage"] = false;
-                dr["UploadItemsPage"] = false;
-                dr["ManageItemsPage"] = false;
+                dr["CanView"] = false;
+                dr["CanAdd"] = false;
+                dr["CanImageLike"] = false;
+                dr["CanUploadLike"] = false;
+                dr["CanImageComment"] = false;
+                dr["CanUploadComment"] = false;
+                dr["CanImageRate"] = false;
+                dr["CanAudioRate"] = false;
+                dr["CanVideoRate"] = false;
+                dr["CanUploadRate"] = false;
                 dataSet.Tables[0].Rows.Add(dr);
                 dataSet.Tables[0].AcceptChanges();
                 // Rebinding replaces all grid rows with the table contents, so the table must
@@ -156,16 +157,16 @@ namespace LanraVex.Modules.LanraVexGallery
 
                         dataSet.Tables[0].Columns.Add("UserID", typeof(int));
                         dataSet.Tables[0].Columns.Add("Username", typeof(String));
-                        dataSet.Tables[0].Columns.Add("DisplayCategoryPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("DisplayGalleriesPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("DisplayItemListPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("DisplayDetailsPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("EditCategoryPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("EditGalleriesPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("EditItemListPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("EditDetailsPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("UploadItemsPage", typeof(bool));
-                        dataSet.Tables[0].Columns.Add("ManageItemsPage", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanView", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanAdd", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanImageLike", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanUploadLike", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanImageComment", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanUploadComment", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanImageRate", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanAudioRate", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanVideoRate", typeof(bool));
+                        dataSet.Tables[0].Columns.Add("CanUploadRate", typeof(bool));
 
                         int cmpID = 0;
                         DataRow dr;
@@ -173,7 +174,7 @@ namespace LanraVex.Modules.LanraVexGallery
                         foreach (GridViewRow gvir in this.gvUserPermisionSettings.Rows)
                         {
 
-                            HiddenField hfEmptyUserID = (HiddenField)gvir.FindControl("hfEmptyUserID");
+                            HiddenField hfEmptyUserID = (HiddenField)gvir.FindControl("hfUserID");
 
                             // Rows whose hidden UserID cannot be parsed are not copied, so they
                             // disappear from the grid after removal.
@@ -185,17 +186,17 @@ namespace LanraVex.Modules.LanraVexGallery
                                     dr["UserID"] = cmpID;
                                     dr["Username"] = ((HiddenField)gvir.FindControl("hfEmptyUsername")).Value;
                                                                         
-                                    dr["DisplayCategoryPage"] = ((CheckBox)gvir.FindControl("DisplayCategoryPage")).Checked;
-                                    dr["DisplayGalleriesPage"] = ((CheckBox)gvir.FindControl("cbDisplayGalleriesPage")).Checked;
-                                    dr["DisplayItemListPage"] = ((CheckBox)gvir.FindControl("cbDisplayItemListPage")).Checked;
-                                    dr["DisplayDetailsPage"] = ((CheckBox)gvir.FindControl("cbDisplayDetailsPage")).Checked;
+                                    dr["CanView"] = ((CheckBox)gvir.FindControl("cbView")).Checked;
+                                    dr["CanAdd"] = ((CheckBox)gvir.FindControl("cbAdd")).Checked;
+                                    dr["CanImageLike"] = ((CheckBox)gvir.FindControl("cbImageLike")).Checked;
+                                    dr["CanUploadLike"] = ((CheckBox)gvir.FindControl("cbUploadLike")).Checked;
 
-                                    dr["EditCategoryPage"] = ((CheckBox)gvir.FindControl("cbEditCategoryPage")).Checked;
-                                    dr["EditGalleriesPage"] = ((CheckBox)gvir.FindControl("cbEditGalleriesPage")).Checked;
-                                    dr["EditItemListPage"] = ((CheckBox)gvir.FindControl("cbEditItemListPage")).Checked;
-                                    dr["EditDetailsPage"] = ((CheckBox)gvir.FindControl("EditDetailsPage")).Checked;
-                                    dr["UploadItemsPage"] = ((CheckBox)gvir.FindControl("UploadItemsPage")).Checked;
-                                    dr["ManageItemsPage"] = ((CheckBox)gvir.FindControl("ManageItemsPage")).Checked;
+                                    dr["CanImageComment"] = ((CheckBox)gvir.FindControl("cbImageComment")).Checked;
+                                    dr["CanUploadComment"] = ((CheckBox)gvir.FindControl("cbUploadComment")).Checked;
+                                    dr["CanImageRate"] = ((CheckBox)gvir.FindControl("cbImageRate")).Checked;
+                                    dr["CanAudioRate"] = ((CheckBox)gvir.FindControl("cbAudioRate")).Checked;
+                                    dr["CanVideoRate"] = ((CheckBox)gvir.FindControl("cbVideoRate")).Checked;
+                                    dr["CanUploadRate"] = ((CheckBox)gvir.FindControl("cbUploadRate")).Checked;
 
                                     dataSet.Tables[0].Rows.Add(dr);
                                     dataSet.AcceptChanges();

@@ -685,18 +685,18 @@ namespace LanraVex.Modules.LanraVexGallery
         {
             HiddenField hfIsguestUser = (HiddenField)e.Row.FindControl("hfIsguestUser");
 
-            // Guest roles can never add or bulk-upload, so those boxes are forced off and locked
-            // whatever the stored permissions say.
+            // Guest roles can never add or upload, so those boxes (add and upload rate) are forced
+            // off and locked whatever the stored permissions say.
             if (hfIsguestUser != null && hfIsguestUser.Value == "True")
             {
-                CheckBox cbAd = (CheckBox)e.Row.FindControl("chkAdd");
+                CheckBox cbAd = (CheckBox)e.Row.FindControl("cbAdd");
                 if (cbAd != null)
                 {
                     cbAd.Checked = false;
                     cbAd.Enabled = false;
                 }
 
-                CheckBox chkBul = (CheckBox)e.Row.FindControl("chkBulkUpload");
+                CheckBox chkBul = (CheckBox)e.Row.FindControl("cbUploadRate");
                 if (chkBul != null)
                 {
                     chkBul.Checked = false;
@@ -710,72 +710,72 @@ namespace LanraVex.Modules.LanraVexGallery
             // gets every permission, locked so it cannot be removed.
             if (isAdminUser != null && isAdminUser.Value == base.PortalSettings.AdministratorRoleName)
             {
-                CheckBox cbAdmgallery = (CheckBox)e.Row.FindControl("chkGalleryManage");
+                CheckBox cbAdmgallery = (CheckBox)e.Row.FindControl("cbImageLike");
                 if (cbAdmgallery != null)
                 {
                     cbAdmgallery.Checked = true;
                     cbAdmgallery.Enabled = false;
                 }
 
-                CheckBox cbAdmmass = (CheckBox)e.Row.FindControl("chkMass");
+                CheckBox cbAdmmass = (CheckBox)e.Row.FindControl("cbUploadLike");
                 if (cbAdmmass != null)
                 {
                     cbAdmmass.Checked = true;
                     cbAdmmass.Enabled = false;
                 }
 
-                CheckBox cbModsett = (CheckBox)e.Row.FindControl("chkModifieSetting");
+                CheckBox cbModsett = (CheckBox)e.Row.FindControl("cbImageComment");
                 if (cbModsett != null)
                 {
                     cbModsett.Checked = true;
                     cbModsett.Enabled = false;
                 }
 
-                CheckBox cbManCan = (CheckBox)e.Row.FindControl("chkMangeCategoy");
+                CheckBox cbManCan = (CheckBox)e.Row.FindControl("cbUploadComment");
                 if (cbManCan != null)
                 {
                     cbManCan.Checked = true;
                     cbManCan.Enabled = false;
                 }
 
-                CheckBox cbBrUp = (CheckBox)e.Row.FindControl("chkBrowse");
+                CheckBox cbBrUp = (CheckBox)e.Row.FindControl("cbView");
                 if (cbBrUp != null)
                 {
                     cbBrUp.Checked = true;
                     cbBrUp.Enabled = false;
                 }
 
-                CheckBox cbEditInfo = (CheckBox)e.Row.FindControl("chkEdit");
+                CheckBox cbEditInfo = (CheckBox)e.Row.FindControl("cbImageRate");
                 if (cbEditInfo != null)
                 {
                     cbEditInfo.Checked = true;
                     cbEditInfo.Enabled = false;
                 }
 
-                CheckBox cbMangeGall = (CheckBox)e.Row.FindControl("chkManage");
+                CheckBox cbMangeGall = (CheckBox)e.Row.FindControl("cbAudioRate");
                 if (cbMangeGall != null)
                 {
                     cbMangeGall.Checked = true;
                     cbMangeGall.Enabled = false;
                 }
 
-                CheckBox cbPrmgall = (CheckBox)e.Row.FindControl("chAdmindSetting");
+                CheckBox cbPrmgall = (CheckBox)e.Row.FindControl("cbVideoRate");
                 if (cbPrmgall != null)
                 {
                     cbPrmgall.Checked = true;
                     cbPrmgall.Enabled = false;
                 }
 
-                // For a row that matches both checks, this later step wins and leaves Add and Bulk
-                // Upload checked.
-                CheckBox cbAdd = (CheckBox)e.Row.FindControl("chkAdd");
+                // For a row that matches both checks, this later step wins and leaves Add and Upload
+                // Rate checked.
+                CheckBox cbAdd = (CheckBox)e.Row.FindControl("cbAdd");
                 if (cbAdd != null)
                 {
                     cbAdd.Checked = true;
                     cbAdd.Enabled = false;
                 }
 
-                CheckBox cbMomnis = (CheckBox)e.Row.FindControl("chkBulkUpload");
+                CheckBox cbMomnis = (CheckBox)e.Row.FindControl("cbUploadRate");
                 if (cbMomnis != null)
                 {
                     cbMomnis.Checked = true;

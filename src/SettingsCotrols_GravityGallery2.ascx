@@ -725,7 +725,7 @@
 <asp:TemplateField HeaderText="Upload rate"><ItemTemplate><asp:CheckBox ID="cbUploadRate" runat="server" Checked='<%# Convert.ToBoolean(Eval("CanUploadRate")) %>' /></ItemTemplate></asp:TemplateField>
 </Columns></asp:GridView>
 <asp:GridView ID="gvUserPermisionSettings" runat="server" AutoGenerateColumns="false" OnRowCommand="gvUserNotificationSettings_RowCommand"><Columns>
-<asp:TemplateField HeaderText="User"><ItemTemplate><asp:HiddenField ID="hfUserID" runat="server" Value='<%# Eval("UserID") %>' /><asp:HiddenField ID="hfUsername" runat="server" Value='<%# Eval("Username") %>' /><%# HttpUtility.HtmlEncode(Eval("Username")) %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="User"><ItemTemplate><asp:HiddenField ID="hfUserID" runat="server" Value='<%# Eval("UserID") %>' /><asp:HiddenField ID="hfEmptyUsername" runat="server" Value='<%# Eval("Username") %>' /><%# HttpUtility.HtmlEncode(Eval("Username")) %></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="View"><ItemTemplate><asp:CheckBox ID="cbView" runat="server" Checked='<%# Convert.ToBoolean(Eval("CanView")) %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="Add"><ItemTemplate><asp:CheckBox ID="cbAdd" runat="server" Checked='<%# Convert.ToBoolean(Eval("CanAdd")) %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="Image like"><ItemTemplate><asp:CheckBox ID="cbImageLike" runat="server" Checked='<%# Convert.ToBoolean(Eval("CanImageLike")) %>' /></ItemTemplate></asp:TemplateField>
