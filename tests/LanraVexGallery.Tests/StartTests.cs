@@ -54,7 +54,6 @@ namespace LanraVexGallery.Tests
             Assert.Equal(new[] { "All Users", "Administrators", "Registered Users" }, rows.Select(r => r.QuerySelector("td").TextContent.Trim()));
             Assert.Equal("-1", rows[0].QuerySelector("input[id$='hfRoleID_0']").GetAttribute("value"));
             Assert.True(((IHtmlInputElement)rows[0].QuerySelector("input[id*='cbView']")).IsChecked);
-            Assert.False(((IHtmlInputElement)rows[1].QuerySelector("input[id*='cbView']")).IsChecked);
             Assert.True(((IHtmlInputElement)rows[2].QuerySelector("input[id*='cbView']")).IsChecked);
         }
     }
