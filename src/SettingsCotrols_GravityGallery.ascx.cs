@@ -226,10 +226,10 @@ namespace LanraVex.Modules.LanraVexGallery
 
                 #region SET VALUES TO DROPDOWN LISTS
                 LoadNewsInstances();
-                // The sitemap link is built from the current scheme and host, so it matches
+                // The sitemap link is built from the current scheme, host and port, so it matches
                 // however the settings page was reached.
                 var settingsInfo = galleryController.LoadSettings(ModuleId);
-                hlArticleSitemap.NavigateUrl =hlArticleSitemap.Text= Request.Url.Scheme + "://" + Request.Url.Host + ResolveUrl("/DesktopModules/LanraVexGallery/GalleryGoogleSitemap.aspx?homeId=" + PortalId + "&tabId=" + TabId + "&mId=" + ModuleId);
+                hlArticleSitemap.NavigateUrl =hlArticleSitemap.Text= Request.Url.Scheme + "://" + Request.Url.Authority + ResolveUrl("/DesktopModules/LanraVexGallery/GalleryGoogleSitemap.aspx?homeId=" + PortalId + "&tabId=" + TabId + "&mId=" + ModuleId);
                 // Saved settings are applied only when this module has a saved record (ModuleID is
                 // not 0) and its display mode matches the kind of control being shown. In every
                 // other case the defaults below are built.

@@ -127,6 +127,22 @@ namespace LanraVex.Modules.LanraVexGallery
 
         #endregion
 
+        #region Sitemap
+
+        /// <summary>
+        /// The images (FileName, Title) of the galleries a module of the portal shows: its chosen
+        /// galleries, or every gallery of its chosen categories when it shows all galleries.
+        /// </summary>
+        public DataSet LoadModuleImages(int portalId, int moduleId, bool allGalleriesOfCategories)
+        {
+            var galleries = allGalleriesOfCategories
+                ? "SELECT g.GalleryID FROM LVG_Galleries g JOIN LVG_ModuleCategories mc ON mc.CategoryID = g.CategoryID WHERE mc.ModuleID = @p1"
+                : "SELECT GalleryID FROM LVG_ModuleGalleries WHERE ModuleID = @p1";
+            return DataProvider.ExecuteDataSet("SELECT p.FileName, p.Title FROM LVG_Pictures p JOIN LVG_Galleries g ON g.GalleryID = p.GalleryID JOIN LVG_Categories c ON c.CategoryID = g.CategoryID WHERE c.PortalID = @p0 AND p.MediaType = 'ImageFile' AND p.GalleryID IN (" + galleries + ") ORDER BY p.PictureID", portalId, moduleId);
+        }
+
+        #endregion
+
         #region Thumbnails
 
         /// <summary>
