@@ -13,13 +13,7 @@ namespace LanraVexGallery.Tests
     {
         public PermissionTests(SiteFixture site) : base(site)
         {
-            lock (typeof(PermissionTests))
-            {
-                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
-                {
-                    AddCategory(1, 1);
-                }
-            }
+            Seed(() => AddCategory(1, 1));
         }
 
         private static IHtmlInputElement Box(IDocument page, string grid, int row, string box) =>

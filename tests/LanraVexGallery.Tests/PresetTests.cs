@@ -13,13 +13,7 @@ namespace LanraVexGallery.Tests
     {
         public PresetTests(SiteFixture site) : base(site)
         {
-            lock (typeof(PresetTests))
-            {
-                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
-                {
-                    AddCategory(1, 2);
-                }
-            }
+            Seed(() => AddCategory(1, 2));
         }
 
         private IDocument SaveModule(int moduleId, string categoryWidth)

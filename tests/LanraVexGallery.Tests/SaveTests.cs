@@ -12,15 +12,12 @@ namespace LanraVexGallery.Tests
     {
         public SaveTests(SiteFixture site) : base(site)
         {
-            lock (typeof(SaveTests))
+            Seed(() =>
             {
-                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
-                {
-                    AddCategory(1, 2);
-                    site.Sql("INSERT INTO LVG_PortalSettings VALUES (0, 'maps-key', NULL, NULL);" +
-                             "INSERT INTO DesktopModules VALUES (2, 'LanraVexNews', '9.2.0'); INSERT INTO Modules VALUES (7, 1, 0, 2, 'News');");
-                }
-            }
+                AddCategory(1, 2);
+                site.Sql("INSERT INTO LVG_PortalSettings VALUES (0, 'maps-key', NULL, NULL);" +
+                         "INSERT INTO DesktopModules VALUES (2, 'LanraVexNews', '9.2.0'); INSERT INTO Modules VALUES (7, 1, 0, 2, 'News');");
+            });
         }
 
         private static Dictionary<string, string> Picked() => new Dictionary<string, string> { ["tbSelectedCategories"] = ",1,", ["tbSelectedGalleries"] = ",101," };

@@ -12,16 +12,13 @@ namespace LanraVexGallery.Tests
     {
         public SelectionTests(SiteFixture site) : base(site)
         {
-            lock (typeof(SelectionTests))
+            Seed(() =>
             {
-                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
+                for (var c = 1; c <= 25; c++)
                 {
-                    for (var c = 1; c <= 25; c++)
-                    {
-                        AddCategory(c, c <= 2 ? 12 : 0);
-                    }
+                    AddCategory(c, c <= 2 ? 12 : 0);
                 }
-            }
+            });
         }
 
         private static string[] Listed(IDocument page, string list) =>

@@ -216,6 +216,20 @@ namespace LanraVexGallery.Tests
         }
 
         /// <summary>
+        /// Adds the class's demo data once, to the fresh database of its site.
+        /// </summary>
+        protected void Seed(Action seed)
+        {
+            lock (site)
+            {
+                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
+                {
+                    seed();
+                }
+            }
+        }
+
+        /// <summary>
         /// Places another gallery module on the demo tab.
         /// </summary>
         protected void AddModule(int moduleId) => site.Sql("INSERT INTO Modules VALUES (" + moduleId + ", 1, 0, 1, 'Gallery " + moduleId + "')");

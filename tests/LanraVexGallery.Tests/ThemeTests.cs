@@ -12,13 +12,7 @@ namespace LanraVexGallery.Tests
     {
         public ThemeTests(SiteFixture site) : base(site)
         {
-            lock (typeof(ThemeTests))
-            {
-                if (site.Sql("SELECT COUNT(*) FROM LVG_Categories") == "0")
-                {
-                    AddCategory(1, 1);
-                }
-            }
+            Seed(() => AddCategory(1, 1));
         }
 
         private static bool Shown(IDocument page, string idEnd) => Browser.Element(page, idEnd) != null;
