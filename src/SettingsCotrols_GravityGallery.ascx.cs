@@ -475,10 +475,16 @@ namespace LanraVex.Modules.LanraVexGallery
 
         /// <summary>
         /// Renders the control with each "[RESX:key]" marker replaced by the key's text in the
-        /// control's resource file.
+        /// control's resource file. A partial (update panel) postback renders as it is, since the
+        /// update panels write to the page's own writer.
         /// </summary>
         protected override void Render(HtmlTextWriter writer)
         {
+            if (ScriptManager.GetCurrent(this.Page).IsInAsyncPostBack)
+            {
+                base.Render(writer);
+                return;
+            }
             using (var html = new StringWriter())
             {
                 base.Render(new HtmlTextWriter(html));

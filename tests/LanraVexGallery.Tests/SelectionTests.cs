@@ -56,6 +56,23 @@ namespace LanraVexGallery.Tests
         }
 
         [Fact]
+        public void TheGalleriesButtonUpdatesThePanelsInAPartialPostback()
+        {
+            var page = Open(1);
+            var fields = page.QuerySelectorAll("input[type=hidden]").OfType<AngleSharp.Html.Dom.IHtmlInputElement>().ToDictionary(i => i.Name, i => i.Value);
+            fields[Browser.Element(page, "tbSelectedCategories").GetAttribute("name")] = ",2,";
+            fields["ScriptManager"] = "Settings$upGallerySelection|Settings$btnSelectGaleriesFromCategories";
+            fields["Settings$btnSelectGaleriesFromCategories"] = "Select";
+            fields["__ASYNCPOST"] = "true";
+            using var http = new System.Net.Http.HttpClient();
+            var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, page.Url) { Content = new System.Net.Http.FormUrlEncodedContent(fields) };
+            request.Headers.Add("X-MicrosoftAjax", "Delta=true");
+            var delta = http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("|updatePanel|Settings_upGallerySelection|", delta);
+            Assert.Contains("/g201.jpg", delta);
+        }
+
+        [Fact]
         public void AllGalleriesHidesThePickerAndSavesNoGalleries()
         {
             AddModule(31);
