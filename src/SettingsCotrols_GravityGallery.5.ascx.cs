@@ -100,8 +100,8 @@ namespace LanraVex.Modules.LanraVexGallery
                 iportalSharing = Convert.ToInt32(this.ddlPortalSharing.SelectedValue);
             }
 
-            // Cleared first so that a plain page change leaves no categories selected unless the
-            // block below repopulates them.
+            // Cleared first so that a newly listed portal starts with no categories selected unless
+            // the block below repopulates them; a page change puts the posted picks back.
             this.tbSelectedCategories.Text = string.Empty;
             int TotalCount = 0;
             // The offset is 1-based: page 1 with 12 per page asks for records 1 to 12, page 3 asks
@@ -209,7 +209,9 @@ namespace LanraVex.Modules.LanraVexGallery
             {
                 // Page changes never repopulate the selection, so the editor's chosen categories
                 // survive paging.
+                string selectedCategories = this.tbSelectedCategories.Text;
                 this.LoadCategoriesPage(iPageNumber, this.pageSize, "12", false);
+                this.tbSelectedCategories.Text = selectedCategories;
             }
         }
 
@@ -242,7 +244,8 @@ namespace LanraVex.Modules.LanraVexGallery
         private void LoadGalleriesPage(int iPageNumber, int iRecordsPerPageInt, string sRecordsPerPageStr)
         {
             // Reset to the bare wrapper "," so galleries from a previous category selection are
-            // dropped whenever the gallery list reloads.
+            // dropped whenever the gallery list is loaded afresh; a page change puts the posted
+            // picks back.
             this.tbSelectedGalleries.Text = ",";
             int TotalCount = 0;
             // The outer commas are trimmed so the controller gets "5,7" rather than ",5,7,".
@@ -312,7 +315,10 @@ namespace LanraVex.Modules.LanraVexGallery
             int iPageNumber = 0;
             if (int.TryParse(e.CommandArgument.ToString(), out iPageNumber))
             {
+                // The galleries picked on other pages survive the page change.
+                string selectedGalleries = this.tbSelectedGalleries.Text;
                 this.LoadGalleriesPage(iPageNumber, this.pageSize, "12");
+                this.tbSelectedGalleries.Text = selectedGalleries;
             }
         }
 

@@ -27,6 +27,12 @@ namespace LanraVexGallery.Tests
         private static IElement PageLink(IDocument page, string pager, string number) =>
             Browser.Element(page, pager).QuerySelectorAll("a").First(a => a.TextContent == number);
 
+        /// <summary>
+        /// What a click on an item of a list does to its selection box: adds its ID.
+        /// </summary>
+        private static Dictionary<string, string> Pick(IDocument page, string box, string id) =>
+            new Dictionary<string, string> { [box] = (Value(page, box) == "" ? "," : Value(page, box)) + id + "," };
+
         [Fact]
         public void CategoriesAndGalleriesArePagedPickedAndReloaded()
         {
@@ -34,24 +40,26 @@ namespace LanraVexGallery.Tests
             var page = Open(30);
             Assert.Equal(20, Listed(page, "dlListOfCategories").Length);
             Assert.Equal("Highlighted", PageLink(page, "pnlSelectCategoriesPager", "1").ClassName);
-            page = browser.PostBack(page, PageLink(page, "pnlSelectCategoriesPager", "2").Id);
+            page = browser.PostBack(page, PageLink(page, "pnlSelectCategoriesPager", "2").Id, new Dictionary<string, string> { ["tbSelectedCategories"] = ",1,2," });
             Assert.Equal(new[] { "21", "22", "23", "24", "25" }, Listed(page, "dlListOfCategories"));
             Assert.Equal("Highlighted", PageLink(page, "pnlSelectCategoriesPager", "2").ClassName);
+            Assert.Equal(",1,2,", Value(page, "tbSelectedCategories"));
 
-            page = browser.PostBack(page, "btnSelectGaleriesFromCategories", new Dictionary<string, string> { ["tbSelectedCategories"] = ",1,2," });
+            page = browser.PostBack(page, "btnSelectGaleriesFromCategories", Pick(page, "tbSelectedCategories", "21"));
             Assert.Equal(20, Listed(page, "dlListOfGalleries").Length);
-            Assert.Equal(2, Browser.Element(page, "pnlSelectedCategoriesHtmlContainer").QuerySelectorAll("img[src='/c1.jpg'], img[src='/c2.jpg']").Length);
-            page = browser.PostBack(page, PageLink(page, "pnlSelectGalleriessPager", "2").Id);
-            Assert.Equal(4, Listed(page, "dlListOfGalleries").Length);
+            Assert.Equal(3, Browser.Element(page, "pnlSelectedCategoriesHtmlContainer").QuerySelectorAll("img[src='/c1.jpg'], img[src='/c2.jpg'], img[src='/c21.jpg']").Length);
+            page = browser.PostBack(page, PageLink(page, "pnlSelectGalleriessPager", "2").Id, Pick(page, "tbSelectedGalleries", "101"));
+            Assert.Equal(new[] { "209", "210", "211", "212" }, Listed(page, "dlListOfGalleries"));
+            Assert.Equal(",101,", Value(page, "tbSelectedGalleries"));
 
-            page = Save(page, new Dictionary<string, string> { ["tbSelectedGalleries"] = ",101,201," });
+            page = Save(page, Pick(page, "tbSelectedGalleries", "209"));
             var picked = Browser.Element(page, "pnlSelectedGalleriesHtmlContainer").QuerySelectorAll("img").Select(i => i.GetAttribute("src") + " " + i.GetAttribute("title")).ToArray();
-            Assert.Equal(new[] { "/g101.jpg Gallery 1.01 / Category 01", "/g201.jpg Gallery 2.01 / Category 02" }, picked);
+            Assert.Equal(new[] { "/g101.jpg Gallery 1.01 / Category 01", "/g209.jpg Gallery 2.09 / Category 02" }, picked);
 
             page = Open(30);
-            Assert.Equal(",1,2,", Value(page, "tbSelectedCategories"));
-            Assert.Equal(",101,201,", Value(page, "tbSelectedGalleries"));
-            site.Sql("DELETE FROM LVG_Galleries WHERE GalleryID = 201");
+            Assert.Equal(",1,2,21,", Value(page, "tbSelectedCategories"));
+            Assert.Equal(",101,209,", Value(page, "tbSelectedGalleries"));
+            site.Sql("DELETE FROM LVG_Galleries WHERE GalleryID = 209");
             Assert.Equal(",101,", Value(browser.PostBack(page, null), "tbSelectedGalleries"));
         }
 
