@@ -11,7 +11,7 @@
 <dnn:LabelControl ID="lblSettingsFromOtherModulesOnThePortal" runat="server" Text="Settings From Other Modules On The Portal" />
 <asp:DropDownList ID="ddlSettingsFromOtherModulesOnThePortal" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSettingsFromOtherModulesOnThePortal_SelectedIndexChanged"></asp:DropDownList>
 </div>
-<div id="divWidgetTypeSelection" runat="server">
+<div id="divWidgetTypeSelection" runat="server" Visible="false">
 <asp:Label ID="lblWidgetTypeSelection" runat="server" Text="Widget Type Selection" />
 <dnn:LabelControl ID="lblSelectWidgetType" runat="server" Text="Select Widget Type" />
 <asp:RadioButtonList ID="rblSelectWidgetType" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" AutoPostBack="true" OnSelectedIndexChanged="rblSelectWidgetType_SelectedIndexChanged"><asp:ListItem Value="widget">Widget</asp:ListItem><asp:ListItem Value="tagcloud">Tag cloud</asp:ListItem></asp:RadioButtonList>
@@ -364,11 +364,11 @@
 <dnn:LabelControl ID="lblItemsListDisplayLikeButtons" runat="server" Text="Items List Display Like Buttons" />
 <asp:CheckBox ID="cbItemsListDisplayLikeButtons" runat="server" AutoPostBack="true" OnCheckedChanged="cbItemsListDisplayLikeButtons_CheckedChanged" />
 <div id="divItemListSocialButtonSelection" runat="server">
-<asp:CheckBox ID="cbItemsListDisplayLikeButtonFacebook" runat="server" />
-<asp:CheckBox ID="cbItemsListDisplayLikeButtonGooglePlus" runat="server" />
-<asp:CheckBox ID="cbItemsListDisplayLikeButtonTwitter" runat="server" />
-<asp:CheckBox ID="cbItemsListDisplayLikeButtonPinterest" runat="server" />
-<asp:CheckBox ID="cbItemsListDisplayLikeButtonLinkedIn" runat="server" />
+<asp:CheckBox ID="cbItemsListDisplayLikeButtonFacebook" runat="server" Text="Facebook" />
+<asp:CheckBox ID="cbItemsListDisplayLikeButtonGooglePlus" runat="server" Text="Google+" />
+<asp:CheckBox ID="cbItemsListDisplayLikeButtonTwitter" runat="server" Text="Twitter" />
+<asp:CheckBox ID="cbItemsListDisplayLikeButtonPinterest" runat="server" Text="Pinterest" />
+<asp:CheckBox ID="cbItemsListDisplayLikeButtonLinkedIn" runat="server" Text="LinkedIn" />
 </div>
 </div>
 <dnn:LabelControl ID="lblListItemSortingOption" runat="server" Text="List Item Sorting Option" />
@@ -493,11 +493,11 @@
 <dnn:LabelControl ID="lblDetailsDisplayLikeButtons" runat="server" Text="Details Display Like Buttons" />
 <asp:CheckBox ID="cbDetailsDisplayLikeButtons" runat="server" AutoPostBack="true" OnCheckedChanged="cbDetailsDisplayLikeButtons_CheckedChanged" />
 <div id="divDetailsSocialButtonSelection" runat="server">
-<asp:CheckBox ID="cbDetailsDisplayLikeButtonFacebook" runat="server" />
-<asp:CheckBox ID="cbDetailsDisplayLikeButtonGooglePlus" runat="server" />
-<asp:CheckBox ID="cbDetailsDisplayLikeButtonTwitter" runat="server" />
-<asp:CheckBox ID="cbDetailsDisplayLikeButtonPinterest" runat="server" />
-<asp:CheckBox ID="cbDetailsDisplayLikeButtonLinkedIn" runat="server" />
+<asp:CheckBox ID="cbDetailsDisplayLikeButtonFacebook" runat="server" Text="Facebook" />
+<asp:CheckBox ID="cbDetailsDisplayLikeButtonGooglePlus" runat="server" Text="Google+" />
+<asp:CheckBox ID="cbDetailsDisplayLikeButtonTwitter" runat="server" Text="Twitter" />
+<asp:CheckBox ID="cbDetailsDisplayLikeButtonPinterest" runat="server" Text="Pinterest" />
+<asp:CheckBox ID="cbDetailsDisplayLikeButtonLinkedIn" runat="server" Text="LinkedIn" />
 </div>
 </div>
 <div id="trDetailsDisplayNewsLink" runat="server">
@@ -574,11 +574,11 @@
 <asp:CheckBox ID="cbSmbShowDownloadLink" runat="server" /></td></tr>
 <tr id="trsmbSocialSharing" runat="server"><td><dnn:LabelControl ID="lblSocialMediaBoxShowSocialSharing" runat="server" Text="Social Media Box Show Social Sharing" /></td>
 <td><asp:Panel ID="pnlSmbSocialSharingButons" runat="server">
-<asp:CheckBox ID="cbSmbShowFacebook" runat="server" />
-<asp:CheckBox ID="cbSmbShowGooglePlus" runat="server" />
-<asp:CheckBox ID="cbSmbShowTwitter" runat="server" />
-<asp:CheckBox ID="cbSmbShowPintrest" runat="server" />
-<asp:CheckBox ID="cbSmbShowLinkedIn" runat="server" />
+<asp:CheckBox ID="cbSmbShowFacebook" runat="server" Text="Facebook" />
+<asp:CheckBox ID="cbSmbShowGooglePlus" runat="server" Text="Google+" />
+<asp:CheckBox ID="cbSmbShowTwitter" runat="server" Text="Twitter" />
+<asp:CheckBox ID="cbSmbShowPintrest" runat="server" Text="Pinterest" />
+<asp:CheckBox ID="cbSmbShowLinkedIn" runat="server" Text="LinkedIn" />
 </asp:Panel></td></tr>
 </table>
 </asp:Panel>
@@ -589,18 +589,18 @@
 <asp:RadioButtonList ID="rblSmbLitewrapperResizeDuration" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="0">Fast</asp:ListItem><asp:ListItem Value="1" Selected="True">Normal</asp:ListItem><asp:ListItem Value="2">Slow</asp:ListItem></asp:RadioButtonList>
 <dnn:LabelControl ID="lblSmbLiteShowSocialSharing" runat="server" Text="Smb Lite Show Social Sharing" />
 <asp:Panel ID="pnlSmbLiteSocialSharingButons" runat="server">
-<asp:CheckBox ID="cbSmbLiteShowFacebook" runat="server" />
-<asp:CheckBox ID="cbSmbLiteShowGooglePlus" runat="server" />
-<asp:CheckBox ID="cbSmbLiteShowTwitter" runat="server" />
-<asp:CheckBox ID="cbSmbLiteShowPintrest" runat="server" />
-<asp:CheckBox ID="cbSmbLiteShowLinkedIn" runat="server" />
+<asp:CheckBox ID="cbSmbLiteShowFacebook" runat="server" Text="Facebook" />
+<asp:CheckBox ID="cbSmbLiteShowGooglePlus" runat="server" Text="Google+" />
+<asp:CheckBox ID="cbSmbLiteShowTwitter" runat="server" Text="Twitter" />
+<asp:CheckBox ID="cbSmbLiteShowPintrest" runat="server" Text="Pinterest" />
+<asp:CheckBox ID="cbSmbLiteShowLinkedIn" runat="server" Text="LinkedIn" />
 </asp:Panel>
 </asp:Panel>
 </div>
 <div id="divGoogleMaps" runat="server">
 <asp:Label ID="lblGoogleMapsSetup" runat="server" Text="Google Maps Setup" />
 <table>
-<tr id="trGmapsInfo" runat="server"><td><asp:Label ID="lblSetupGoolgeMapsApiKey" runat="server" Text="Setup Goolge Maps Api Key" /></td></tr>
+<tr id="trGmapsInfo" runat="server" Visible="false"><td><asp:Label ID="lblSetupGoolgeMapsApiKey" runat="server" Text="Setup Goolge Maps Api Key" /></td></tr>
 </table>
 <dnn:LabelControl ID="lblEnableGoogleMaps" runat="server" Text="Enable Google Maps" />
 <asp:CheckBox ID="cbEnableGoogleMaps" runat="server" />
@@ -650,7 +650,7 @@
 <tr><td><dnn:LabelControl ID="lblEnableCommunityMode" runat="server" Text="Enable Community Mode" />
 <asp:CheckBox ID="cbEnableCommunityMode" runat="server" AutoPostBack="true" OnCheckedChanged="cbEnableCommunityMode_CheckedChanged" /></td></tr>
 </table>
-<table id="tblCommunitySettings" runat="server">
+<table id="tblCommunitySettings" runat="server" Visible="false">
 <tr><td><dnn:LabelControl ID="lblUserUploadInterface" runat="server" Text="User Upload Interface" />
 <asp:RadioButtonList ID="rblUserUploadInterface" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="Simple" Selected="True">Simple</asp:ListItem><asp:ListItem Value="Advanced">Advanced</asp:ListItem></asp:RadioButtonList></td></tr>
 </table>
@@ -670,9 +670,9 @@
 <asp:TextBox ID="tbLimitUploadSize" runat="server" Text="10240" />
 <dnn:LabelControl ID="lblResizeUploadedImages" runat="server" Text="Resize Uploaded Images" />
 <asp:CheckBox ID="cbResizeUploadedImages" runat="server" AutoPostBack="true" OnCheckedChanged="cbResizeUploadedImages_CheckedChanged" /></td></tr>
-<tr id="trUploadResizeWidth" runat="server"><td><dnn:LabelControl ID="lblUploadResizeWidth" runat="server" Text="Upload Resize Width" /></td>
+<tr id="trUploadResizeWidth" runat="server" Visible="false"><td><dnn:LabelControl ID="lblUploadResizeWidth" runat="server" Text="Upload Resize Width" /></td>
 <td><asp:TextBox ID="tbUploadResizeWidth" runat="server" Text="1920" /></td></tr>
-<tr id="trUploadResizeHeight" runat="server"><td><dnn:LabelControl ID="lblUploadResizeHeight" runat="server" Text="Upload Resize Height" /></td>
+<tr id="trUploadResizeHeight" runat="server" Visible="false"><td><dnn:LabelControl ID="lblUploadResizeHeight" runat="server" Text="Upload Resize Height" /></td>
 <td><asp:TextBox ID="tbUploadResizeHeight" runat="server" Text="1080" /></td></tr>
 <tr id="trEnablePostToJournal" runat="server"><td><dnn:LabelControl ID="lblEnableJouranlPosting" runat="server" Text="Enable Jouranl Posting" /></td>
 <td><asp:CheckBox ID="cbEnableJournalPosting" runat="server" AutoPostBack="true" OnCheckedChanged="cbEnableJournalPosting_CheckedChanged" /></td></tr>
@@ -699,7 +699,7 @@
 <dnn:LabelControl ID="lblSendCommentNotificationToMediaUploader" runat="server" Text="Send Comment Notification To Media Uploader" />
 <asp:CheckBox ID="cbSendCommentNotificationToMediaUploader" runat="server" />
 <table>
-<tr id="trCaptchaInfo" runat="server"><td><asp:Label ID="lblCaptchaInfo" runat="server" Text="Captcha Info" /></td></tr>
+<tr id="trCaptchaInfo" runat="server" Visible="false"><td><asp:Label ID="lblCaptchaInfo" runat="server" Text="Captcha Info" /></td></tr>
 </table>
 <dnn:LabelControl ID="lblUseGoogleRecaptchaOnComments" runat="server" Text="Use Google Recaptcha On Comments" />
 <asp:CheckBox ID="cbUseGoogleRecaptchaOnComments" runat="server" />
@@ -738,12 +738,12 @@
 <asp:TemplateField HeaderText="Upload rate"><ItemTemplate><asp:CheckBox ID="cbUploadRate" runat="server" Checked='<%# Convert.ToBoolean(Eval("CanUploadRate")) %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lbRemoveUser" runat="server" CausesValidation="false" CommandName="RemoveUser" CommandArgument='<%# Eval("UserID") %>' Text="Remove" /></ItemTemplate></asp:TemplateField>
 </Columns></asp:GridView>
-<asp:Label ID="lblAdduserMessage" runat="server" Text="Adduser Message" />
+<asp:Label ID="lblAdduserMessage" runat="server" Text="" />
 <asp:Label ID="lblUsernameToAdd" runat="server" Text="Username To Add" />
 <asp:TextBox ID="tbUserNameToAdd" runat="server" Text="" />
 <asp:LinkButton ID="lbUsernameAddPermissions" runat="server" CausesValidation="false" Text="Username Add Permissions" OnClick="lbUsernameAddPermissions_Click" />
 </asp:Panel>
-<asp:Label ID="lblSaveMessage" runat="server" Text="Save Message" />
+<asp:Label ID="lblSaveMessage" runat="server" Text="Save Message" Visible="false" />
 <asp:LinkButton ID="btnSaveGravityGallerySettings" runat="server" Text="Save" OnClick="btnSaveGravityGallerySettings_Click" />
 <asp:LinkButton ID="btnSaveCloseGravityGallerySettings" runat="server" Text="Save &amp; Close" OnClick="btnSaveCloseGravityGallerySettings_Click" />
 <asp:LinkButton ID="btnCancelSaveGravitySettings" runat="server" CausesValidation="false" Text="Cancel" OnClick="btnCancelSaveGravitySettings_Click" />
@@ -752,7 +752,7 @@
 <dnn:LabelControl ID="lblSaveCurrentSettingsAsPreset" runat="server" Text="Save Current Settings As Preset" />
 <asp:TextBox ID="tbSavePreset" runat="server" Text="" />
 <asp:LinkButton ID="btnSavePreset" runat="server" CausesValidation="false" Text="Save Preset" OnClick="btnSavePreset_Click" />
-<asp:Label ID="lblSavePresetMessage" runat="server" Text="Save Preset Message" />
+<asp:Label ID="lblSavePresetMessage" runat="server" Text="Save Preset Message" Visible="false" />
 </div>
 </div>
 <asp:Literal ID="ltMessage" runat="server" />

@@ -4,7 +4,7 @@
 <html>
 <head runat="server">
     <title>LanraVex Gallery</title>
-    <script type="text/javascript" src="<%= ResolveUrl("~/scripts/jquery.js") %>"></script>
+    <script type="text/javascript" src="scripts/jquery.js"></script>
 </head>
 <body>
     <form id="Form" runat="server">

@@ -56,5 +56,16 @@ namespace LanraVexGallery.Tests
             Assert.True(((IHtmlInputElement)rows[0].QuerySelector("input[id*='cbView']")).IsChecked);
             Assert.True(((IHtmlInputElement)rows[2].QuerySelector("input[id*='cbView']")).IsChecked);
         }
+
+        [Fact]
+        public void ANewGridModuleShowsNothingThatTheCodeShowsOnlyOnDemand()
+        {
+            var page = browser.Open(site.SettingsUrl());
+            foreach (var hidden in new[] { "divWidgetTypeSelection", "lblSaveMessage", "lblSavePresetMessage", "tblCommunitySettings", "trUploadResizeWidth", "trUploadResizeHeight", "trGmapsInfo", "trCaptchaInfo" })
+            {
+                Assert.Null(Browser.Element(page, hidden));
+            }
+            Assert.Equal(string.Empty, Browser.Element(page, "lblAdduserMessage").TextContent);
+        }
     }
 }

@@ -2,6 +2,7 @@
 // does, with the portal settings, the module and the signed-in user read from the host tables.
 using System;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Entities.Portals;
@@ -35,6 +36,13 @@ public class HostPage : Page
             Context.Items["UserInfo"] = user;
         }
         ltTab.Text = Server.HtmlEncode(portalSettings.ActiveTab.TabName + (Request.QueryString["ctl"] == null ? string.Empty : " - " + Request.QueryString["ctl"] + " - module " + moduleId));
+        if (module != null)
+        {
+            // As DNN does, the page links the stylesheet of the module it holds.
+            var moduleCss = new HtmlLink { Href = ResolveUrl("~/DesktopModules/LanraVexGallery/module.css") };
+            moduleCss.Attributes["rel"] = "stylesheet";
+            Header.Controls.Add(moduleCss);
+        }
         if (Request.QueryString["ctl"] == "Settings" && module != null)
         {
             settingsControl = (SettingsCotrols_GravityGallery)LoadControl("~/DesktopModules/LanraVexGallery/SettingsCotrols_GravityGallery2.ascx");
