@@ -458,9 +458,8 @@ namespace LanraVex.Modules.LanraVexGallery
 
                 tblEnableCommunityMessage.Visible = false;
 
-                // These forced values are overwritten further down from EnableUpload and
-                // EnableGalleryCreation. The boxes stay disabled, but their checked state then
-                // shows the saved setting.
+                // These forced values stay when EnableUpload and EnableGalleryCreation are read
+                // further down, so a saved false does not show in the locked boxes.
                 cbEnableUpload.Checked = true;
                 cbEnableUpload.Enabled = false;
 
@@ -541,8 +540,8 @@ namespace LanraVex.Modules.LanraVexGallery
                 tbGoogleMapsZoomLevel.Text = settings.MapsZoom.ToString();
             }
 
-            cbEnableUpload.Checked = settings.EnableUpload;
-            cbEnableGalleryCreation.Checked = settings.EnableGalleryCreation;
+            cbEnableUpload.Checked = settings.EnableUpload || settings.EnableCommunityMode;
+            cbEnableGalleryCreation.Checked = settings.EnableGalleryCreation || settings.EnableCommunityMode;
             cbApproveUploadedImages.Checked = settings.ApproveUploadedImages;
             tbLimitUploadSize.Text = settings.LimitUploadSize.ToString();
             cbResizeUploadedImages.Checked = settings.ResizeUploadedImages;

@@ -27,7 +27,7 @@ namespace LanraVex.Modules.LanraVexGallery
             UserController uc = new UserController();
             UserInfo ui = new UserInfo();
 
-            ui = UserController.GetUserByName(this.PortalId, tbUserNameToAdd.Text);
+            ui = UserController.GetUserByName(this.PortalId, un);
 
             if (ui == null)
             {

@@ -617,7 +617,7 @@ namespace LanraVex.Modules.LanraVexGallery
         protected void ddlThemeSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The last segment of the selected theme path, including its leading "/", is passed as
-            // the third argument; a value with no "/" passes the whole string.
+            // the third argument; every listed theme value holds a "/".
             this.BindTemplateSelectors(this.ControlPath.Replace("Settings/", string.Empty), this.ddlThemeSelect.SelectedValue, this.ddlThemeSelect.SelectedValue.Substring(this.ddlThemeSelect.SelectedValue.LastIndexOf('/')));
         }
 

@@ -115,6 +115,11 @@ namespace LanraVex.Modules.LanraVexGallery
                 var dsMods = DataAcess.GetCommunityModulesInPortal(PortalId);
                 ddlGalleryModuleList.Items.Clear();
                 ddlGroupGalleryModuleList.Items.Clear();
+                // The widget list keeps only its default "0" entry before it is filled again.
+                while (ddllListOfGravityModules.Items.Count > 1)
+                {
+                    ddllListOfGravityModules.Items.RemoveAt(1);
+                }
                 var addActTabToItem = false;
                 // Both module lists get the same items, valued by ModuleId. The widget list is
                 // valued "TabId_ModuleId", for example "42_315", so readers of it must split on
@@ -444,6 +449,11 @@ namespace LanraVex.Modules.LanraVexGallery
             if (newsInfo.IsNewsInstalled && newsInfo.versionField[0] > 8)
             {
                 var dsNewsInstances = DataAcess.GetNewsInstances(PortalId);
+                // Only the default "0" entry stays before the instances are added again.
+                while (ddlNewsOpenDetails.Items.Count > 1)
+                {
+                    ddlNewsOpenDetails.Items.RemoveAt(1);
+                }
                 foreach (DataRow row in dsNewsInstances.Tables[0].Rows)
                 {
                     ddlNewsOpenDetails.Items.Add(new ListItem(row["TabName"] + " | " + row["ModuleTitle"] + " | " + row["ModuleId"] + " | News", row["TabId"] + "_" + row["ModuleId"]));

@@ -69,6 +69,14 @@ namespace LanraVexGallery.Tests
             Assert.True(Checked(page, "cbEnableCommunityMode") && Checked(page, "cbCategoryDisplayAllGalleries"));
             Assert.Contains("community mode", Value(page, "lblCategoryDisplayOptions"));
             Assert.Equal("Shared", site.Sql("SELECT c.Title FROM LVG_ModuleCategories m JOIN LVG_Categories c ON c.CategoryID = m.CategoryID WHERE m.ModuleID = 10"));
+
+            // Community mode forces upload and gallery creation on, whatever was saved for them, and
+            // saves them on.
+            site.Sql("UPDATE LVG_GallerySettings SET Settings = replace(replace(Settings, '\"EnableUpload\":true', '\"EnableUpload\":false'), '\"EnableGalleryCreation\":true', '\"EnableGalleryCreation\":false') WHERE ModuleID = 10");
+            page = Open(10);
+            Assert.True(Checked(page, "cbEnableUpload") && Checked(page, "cbEnableGalleryCreation"));
+            Save(page);
+            Assert.Equal("1", site.Sql("SELECT instr(Settings, '\"EnableUpload\":true') > 0 AND instr(Settings, '\"EnableGalleryCreation\":true') > 0 FROM LVG_GallerySettings WHERE ModuleID = 10"));
         }
 
         [Fact]
