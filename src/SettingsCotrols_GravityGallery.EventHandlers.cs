@@ -149,7 +149,7 @@ namespace LanraVex.Modules.LanraVexGallery
 
        #endregion
 
-        #region CollectionServiceBridge Associated Event handlers
+        #region Template And Widget Selection Event handlers
         #region TEMPLATE SELECT CHANGE
 
         protected void ddlCategoryTemplateSelect_SelectedIndexChanged(object sender, EventArgs e)

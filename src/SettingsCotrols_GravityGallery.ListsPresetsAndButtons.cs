@@ -440,7 +440,7 @@ namespace LanraVex.Modules.LanraVexGallery
                     {
 
                         XmlNode xmlModuleSettingsNode = xmlModulesNode.SelectSingleNode("ModuleSettings");
-                        bool btryExport = false;
+                        bool bSamePortal = false;
 
                         // Category, gallery and permission ids only make sense inside the portal
                         // that exported them, so they are imported only when the file's PortalGUID
@@ -450,13 +450,13 @@ namespace LanraVex.Modules.LanraVexGallery
                             Guid portalGUID = PortalSettings.GUID;
                             if (portalGUID.ToString() == xmlModulesNode.SelectSingleNode("PortalGUID").InnerText)
                             {
-                                btryExport = true;
+                                bSamePortal = true;
                             }
                         }
                         else
                         {
                             // Without a PortalGUID only layout and lightbox settings are applied.
-                            btryExport = false;
+                            bSamePortal = false;
                         }
 
 
@@ -487,7 +487,7 @@ namespace LanraVex.Modules.LanraVexGallery
                             }
                         }
 
-                        if (btryExport)
+                        if (bSamePortal)
                         {
                             //xmlCategoryslNode
                             if (xmlModuleSettingsNode.SelectSingleNode("Categories") != null && xmlModuleSettingsNode.SelectSingleNode("Categories").HasChildNodes)
@@ -495,11 +495,11 @@ namespace LanraVex.Modules.LanraVexGallery
                                 string sxmlCategorysSettings = xmlModuleSettingsNode.SelectSingleNode("Categories").InnerText;
                                 // Ids are stored "|"-separated in the file; empty entries from
                                 // leading, trailing or doubled separators are dropped.
-                                string[] lstGalleryIDs = sxmlCategorysSettings.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                string[] lstCategoryIDs = sxmlCategorysSettings.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                 // Rebuilt in the same comma-wrapped form used elsewhere, as
                                 // ",3,8,".
                                 this.tbSelectedCategories.Text = ",";
-                                foreach (string cat in lstGalleryIDs)
+                                foreach (string cat in lstCategoryIDs)
                                 {
                                     this.tbSelectedCategories.Text = this.tbSelectedCategories.Text + cat + ",";
                                 }
@@ -514,8 +514,8 @@ namespace LanraVex.Modules.LanraVexGallery
                             //xmlGallerysNode
                             if (xmlModuleSettingsNode.SelectSingleNode("Gallerys") != null && xmlModuleSettingsNode.SelectSingleNode("Gallerys").HasChildNodes)
                             {
-                                string sxmlGallerysr = xmlModuleSettingsNode.SelectSingleNode("Gallerys").InnerText;
-                                string[] lstGalleryIDs = sxmlGallerysr.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                string sxmlGallerys = xmlModuleSettingsNode.SelectSingleNode("Gallerys").InnerText;
+                                string[] lstGalleryIDs = sxmlGallerys.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                 // Unlike the category list this one starts empty, so it reads
                                 // "4,9," with no leading comma.
                                 this.tbSelectedGalleries.Text = string.Empty;
