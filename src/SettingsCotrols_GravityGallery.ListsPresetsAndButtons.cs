@@ -465,7 +465,6 @@ namespace LanraVex.Modules.LanraVexGallery
                             
                             XmlNode xmlGravitySettingsNode = xmlModuleSettingsNode.SelectSingleNode("GravityGallerySettings");
 
-                            GravityGalleryController gravityController = new GravityGalleryController();
                             GravityGallerySettings gravitySettings = new GravityGallerySettings();
                             
                             gravitySettings = (GravityGallerySettings)DataAcess.FillObjectFromXML(gravitySettings, xmlGravitySettingsNode);

@@ -34,8 +34,7 @@ namespace LanraVex.Modules.LanraVexGallery
 
             LoadCategoriesPage(1, pageSize, string.Empty, false);
 
-            var currentPortalGallerySettings = new GalleryPortalSettings();
-            currentPortalGallerySettings = new PortalSettingsController().LoadSettings(PortalId);
+            var currentPortalGallerySettings = new PortalSettingsController().LoadSettings(PortalId);
 
 
             if (ddlThemeSelect.Items.FindByValue(settings.ThemeFolder) != null)
@@ -81,10 +80,7 @@ namespace LanraVex.Modules.LanraVexGallery
                 ddlDetailsTemplateSelect_SelectedIndexChanged(null, null);
             }
 
-            List<CategoryInfo> categoryInfoList = new List<CategoryInfo>();
-
-
-            categoryInfoList = galleryController.LoadModuleCategories(moduleId);
+            List<CategoryInfo> categoryInfoList = galleryController.LoadModuleCategories(moduleId);
             if (categoryInfoList.Count > 0)
             {
                 // Selected IDs are stored with a ',' before and after each one, so three

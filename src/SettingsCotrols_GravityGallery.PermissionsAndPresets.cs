@@ -24,10 +24,7 @@ namespace LanraVex.Modules.LanraVexGallery
         {
             string un = tbUserNameToAdd.Text.Trim();
 
-            UserController uc = new UserController();
-            UserInfo ui = new UserInfo();
-
-            ui = UserController.GetUserByName(this.PortalId, un);
+            UserInfo ui = UserController.GetUserByName(this.PortalId, un);
 
             if (ui == null)
             {

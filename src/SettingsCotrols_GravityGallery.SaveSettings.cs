@@ -568,7 +568,7 @@ namespace LanraVex.Modules.LanraVexGallery
                                     resizeMethod = "GalleryThumbs";
                                     break;
                                 case ResizeMethods.StreachToFit:
-                                    resizeMethod = "GalleryResizedImages"; ;
+                                    resizeMethod = "GalleryResizedImages";
                                     break;
                             }
 
@@ -578,11 +578,11 @@ namespace LanraVex.Modules.LanraVexGallery
                             // separate picture.
                             if (thumbInfo.MediaType.ToString() != "ImageFile")
                             {
-                                fileName = thumbInfo.ThumbUrl.ToString();
+                                fileName = thumbInfo.ThumbUrl;
                             }
                             else
                             {
-                                fileName = thumbInfo.FileName.ToString();
+                                fileName = thumbInfo.FileName;
                             }
 
                             // The name is cut at its last slash, but the slash is kept;

@@ -228,7 +228,7 @@ namespace LanraVex.Modules.LanraVexGallery
                     {
                         // This overwrites any value the user typed, so a portfolio list always
                         // saves 0 paging links.
-                        tbNumberOfItemsListPagingLinks.Text = ("0");
+                        tbNumberOfItemsListPagingLinks.Text = "0";
                         tbNumberOfItemsListPagingLinks.Enabled = false;
                         // Both markers must appear somewhere in the template before any slicing is
                         // tried. A template without them simply offers no overlay choice.

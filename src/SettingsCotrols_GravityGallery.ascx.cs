@@ -164,8 +164,7 @@ namespace LanraVex.Modules.LanraVexGallery
                     portalSharedGalleries.Tables[0].AcceptChanges();
                     for (int i = 0; i < portalSharedGalleries.Tables[0].Rows.Count; i++)
                     {
-                        var portalInfo = new PortalInfo();
-                        portalInfo = new PortalController().GetPortal(Convert.ToInt32(portalSharedGalleries.Tables[0].Rows[i]["PortalId"]));
+                        var portalInfo = new PortalController().GetPortal(Convert.ToInt32(portalSharedGalleries.Tables[0].Rows[i]["PortalId"]));
                         portalSharedGalleries.Tables[0].Rows[i]["PortalName"] = portalInfo.PortalName;
                     }
                     pnlPortalSharing.Visible = true;
