@@ -127,9 +127,9 @@ namespace LanraVex.Modules.LanraVexGallery
                     return false;
                 }
 
-                // Lightbox value "0" cannot be used to show gallery items without the item list
-                // page, so that combination is rejected.
-                if (cbDisplayGalleriesPage.Checked && !cbDisplayListItemPage.Checked && rblLigtBoxSelection.SelectedValue == "0")
+                // The details page lightbox cannot be used to show gallery items without the item
+                // list page, so that combination is rejected.
+                if (cbDisplayGalleriesPage.Checked && !cbDisplayListItemPage.Checked && rblLigtBoxSelection.SelectedValue == ((int)LightBoxType.DetailsPage).ToString())
                 {
                     lblSaveMessage.CssClass = "blockquote";
                     lblSaveMessage.Text = Localization.GetString("GalleryPageLightboxNoDetails.Text", LocalResourceFile);
@@ -624,9 +624,9 @@ namespace LanraVex.Modules.LanraVexGallery
             settings.PortalSharing = Convert.ToInt32(ddlPortalSharing.SelectedValue);
             galleryController.SaveSetting(settings);
 
-            // Lightbox "1" saves its own settings. "2" and "3" share the lite settings, and other
-            // values save no lightbox settings.
-            if (rblLigtBoxSelection.SelectedValue == "1")
+            // The social media box saves its own settings. Both lite lightboxes share the lite
+            // settings, and the details page saves no lightbox settings.
+            if (settings.LightboxType == LightBoxType.SMB)
             {
                 SmbSettings smbSettings = new SmbSettings();
 
@@ -666,7 +666,7 @@ namespace LanraVex.Modules.LanraVexGallery
                 }
                 SocialMediaBoxController.InsertUpdateSMBSettings(smbSettings);
             }
-            else if (rblLigtBoxSelection.SelectedValue == "2" || rblLigtBoxSelection.SelectedValue == "3")
+            else if (settings.LightboxType == LightBoxType.SMBLITE || settings.LightboxType == LightBoxType.SMBLITEDM)
             {
                 // This assignment comes after SaveSetting, so it changes only the object in memory
                 // and not the stored settings.
