@@ -694,18 +694,18 @@ namespace LanraVex.Modules.LanraVexGallery
             // off and locked whatever the stored permissions say.
             if (hfIsguestUser != null && hfIsguestUser.Value == "True")
             {
-                CheckBox cbAd = (CheckBox)e.Row.FindControl("cbAdd");
-                if (cbAd != null)
+                CheckBox cbAdd = (CheckBox)e.Row.FindControl("cbAdd");
+                if (cbAdd != null)
                 {
-                    cbAd.Checked = false;
-                    cbAd.Enabled = false;
+                    cbAdd.Checked = false;
+                    cbAdd.Enabled = false;
                 }
 
-                CheckBox chkBul = (CheckBox)e.Row.FindControl("cbUploadRate");
-                if (chkBul != null)
+                CheckBox cbUploadRate = (CheckBox)e.Row.FindControl("cbUploadRate");
+                if (cbUploadRate != null)
                 {
-                    chkBul.Checked = false;
-                    chkBul.Enabled = false;
+                    cbUploadRate.Checked = false;
+                    cbUploadRate.Enabled = false;
                 }
             }
 
@@ -715,60 +715,60 @@ namespace LanraVex.Modules.LanraVexGallery
             // gets every permission, locked so it cannot be removed.
             if (isAdminUser != null && isAdminUser.Value == base.PortalSettings.AdministratorRoleName)
             {
-                CheckBox cbAdmgallery = (CheckBox)e.Row.FindControl("cbImageLike");
-                if (cbAdmgallery != null)
+                CheckBox cbImageLike = (CheckBox)e.Row.FindControl("cbImageLike");
+                if (cbImageLike != null)
                 {
-                    cbAdmgallery.Checked = true;
-                    cbAdmgallery.Enabled = false;
+                    cbImageLike.Checked = true;
+                    cbImageLike.Enabled = false;
                 }
 
-                CheckBox cbAdmmass = (CheckBox)e.Row.FindControl("cbUploadLike");
-                if (cbAdmmass != null)
+                CheckBox cbUploadLike = (CheckBox)e.Row.FindControl("cbUploadLike");
+                if (cbUploadLike != null)
                 {
-                    cbAdmmass.Checked = true;
-                    cbAdmmass.Enabled = false;
+                    cbUploadLike.Checked = true;
+                    cbUploadLike.Enabled = false;
                 }
 
-                CheckBox cbModsett = (CheckBox)e.Row.FindControl("cbImageComment");
-                if (cbModsett != null)
+                CheckBox cbImageComment = (CheckBox)e.Row.FindControl("cbImageComment");
+                if (cbImageComment != null)
                 {
-                    cbModsett.Checked = true;
-                    cbModsett.Enabled = false;
+                    cbImageComment.Checked = true;
+                    cbImageComment.Enabled = false;
                 }
 
-                CheckBox cbManCan = (CheckBox)e.Row.FindControl("cbUploadComment");
-                if (cbManCan != null)
+                CheckBox cbUploadComment = (CheckBox)e.Row.FindControl("cbUploadComment");
+                if (cbUploadComment != null)
                 {
-                    cbManCan.Checked = true;
-                    cbManCan.Enabled = false;
+                    cbUploadComment.Checked = true;
+                    cbUploadComment.Enabled = false;
                 }
 
-                CheckBox cbBrUp = (CheckBox)e.Row.FindControl("cbView");
-                if (cbBrUp != null)
+                CheckBox cbView = (CheckBox)e.Row.FindControl("cbView");
+                if (cbView != null)
                 {
-                    cbBrUp.Checked = true;
-                    cbBrUp.Enabled = false;
+                    cbView.Checked = true;
+                    cbView.Enabled = false;
                 }
 
-                CheckBox cbEditInfo = (CheckBox)e.Row.FindControl("cbImageRate");
-                if (cbEditInfo != null)
+                CheckBox cbImageRate = (CheckBox)e.Row.FindControl("cbImageRate");
+                if (cbImageRate != null)
                 {
-                    cbEditInfo.Checked = true;
-                    cbEditInfo.Enabled = false;
+                    cbImageRate.Checked = true;
+                    cbImageRate.Enabled = false;
                 }
 
-                CheckBox cbMangeGall = (CheckBox)e.Row.FindControl("cbAudioRate");
-                if (cbMangeGall != null)
+                CheckBox cbAudioRate = (CheckBox)e.Row.FindControl("cbAudioRate");
+                if (cbAudioRate != null)
                 {
-                    cbMangeGall.Checked = true;
-                    cbMangeGall.Enabled = false;
+                    cbAudioRate.Checked = true;
+                    cbAudioRate.Enabled = false;
                 }
 
-                CheckBox cbPrmgall = (CheckBox)e.Row.FindControl("cbVideoRate");
-                if (cbPrmgall != null)
+                CheckBox cbVideoRate = (CheckBox)e.Row.FindControl("cbVideoRate");
+                if (cbVideoRate != null)
                 {
-                    cbPrmgall.Checked = true;
-                    cbPrmgall.Enabled = false;
+                    cbVideoRate.Checked = true;
+                    cbVideoRate.Enabled = false;
                 }
 
                 // For a row that matches both checks, this later step wins and leaves Add and Upload
@@ -780,11 +780,11 @@ namespace LanraVex.Modules.LanraVexGallery
                     cbAdd.Enabled = false;
                 }
 
-                CheckBox cbMomnis = (CheckBox)e.Row.FindControl("cbUploadRate");
-                if (cbMomnis != null)
+                CheckBox cbUploadRate = (CheckBox)e.Row.FindControl("cbUploadRate");
+                if (cbUploadRate != null)
                 {
-                    cbMomnis.Checked = true;
-                    cbMomnis.Enabled = false;
+                    cbUploadRate.Checked = true;
+                    cbUploadRate.Enabled = false;
                 }
             }
         }
